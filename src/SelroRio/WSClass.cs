@@ -171,9 +171,13 @@ namespace SelroRio
 
             // Mutual certificate security means the client certificate signs requests and the
             // service certificate set on the client credentials must be present, or the channel
-            // cannot be built.
-            childBinding.Elements.Add(SecurityBindingElement.CreateMutualCertificateDuplexBindingElement(
-                                            System.ServiceModel.MessageSecurityVersion.WSSecurity11WSTrustFebruary2005WSSecureConversationFebruary2005WSSecurityPolicy11));
+            // cannot be built. The element is the one CreateMutualCertificateDuplexBindingElement
+            // gives, built with public constructors since Mono does not implement that factory.
+            AsymmetricSecurityBindingElement security = new AsymmetricSecurityBindingElement(
+                new System.ServiceModel.Security.Tokens.X509SecurityTokenParameters(System.ServiceModel.Security.Tokens.X509KeyIdentifierClauseType.Thumbprint, System.ServiceModel.Security.Tokens.SecurityTokenInclusionMode.AlwaysToInitiator) { RequireDerivedKeys = false },
+                new System.ServiceModel.Security.Tokens.X509SecurityTokenParameters(System.ServiceModel.Security.Tokens.X509KeyIdentifierClauseType.Thumbprint, System.ServiceModel.Security.Tokens.SecurityTokenInclusionMode.AlwaysToRecipient) { RequireDerivedKeys = false });
+            security.MessageSecurityVersion = System.ServiceModel.MessageSecurityVersion.WSSecurity11WSTrustFebruary2005WSSecureConversationFebruary2005WSSecurityPolicy11;
+            childBinding.Elements.Add(security);
 
             // SOAP 1.1 with UTF-8 text encoding; the message version has to match the one the
             // service endpoints expect.

@@ -1,0 +1,42 @@
+using System.ServiceModel.Channels;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace SelroRio
+{
+    /// <summary>
+    /// wsse:Security header holding the timestamp, the binary token and the signature built by
+    /// ClientMessageInspector, written as they are so that the signature still verifies.
+    /// </summary>
+    public class WseHeader : MessageHeader
+    {
+        private const string WsseNamespace = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
+
+        private readonly XElement timestamp;
+        private readonly XElement binarytoken;
+        private readonly XmlElement signature;
+
+        public WseHeader(XElement timestamp, XElement binarytoken, XmlElement signature)
+        {
+            this.timestamp = timestamp;
+            this.binarytoken = binarytoken;
+            this.signature = signature;
+        }
+
+        public override string Name { get { return "Security"; } }
+
+        public override string Namespace { get { return WsseNamespace; } }
+
+        protected override void OnWriteStartHeader(XmlDictionaryWriter writer, MessageVersion messageVersion)
+        {
+            writer.WriteStartElement("wsse", Name, Namespace);
+        }
+
+        protected override void OnWriteHeaderContents(XmlDictionaryWriter writer, MessageVersion messageVersion)
+        {
+            timestamp.WriteTo(writer);
+            binarytoken.WriteTo(writer);
+            signature.WriteTo(writer);
+        }
+    }
+}
