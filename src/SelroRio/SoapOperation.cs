@@ -1,0 +1,7 @@
+namespace SelroRio
+{
+    public enum SoapOperation
+    {
+        annullaPrescrizione = 12
+    }
+}
