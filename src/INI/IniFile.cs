@@ -68,12 +68,12 @@ namespace INI
         }
 
         /// <summary>
-        /// Value of the first Key=Value line; a missing key gives def, and a null def gives "".
+        /// Value of the first Key=Value line; a missing key gives def (null when not given).
         /// </summary>
-        public string IniReadWithoutSections(string Key, string def = "")
+        public string IniReadWithoutSections(string Key, string def = null)
         {
             string[] values = IniReadWithoutSectionsMultiple(Key);
-            return values.Length > 0 ? values[0] : (def ?? "");
+            return values.Length > 0 ? values[0] : def;
         }
 
         /// <summary>

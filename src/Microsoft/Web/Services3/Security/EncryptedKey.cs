@@ -388,7 +388,7 @@ namespace Microsoft.Web.Services3.Security {
                                     _referenceList = new ReferenceList(child);
                                     break;
                                 case "CarriedKeyName":
-                                    _carriedKeyName = Utility.GetNodeText(child, true);
+                                    _carriedKeyName = Microsoft.Web.Services3.Utility.GetNodeText(child, true);
                                     break;
                             }
                             break;
