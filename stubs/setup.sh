@@ -39,6 +39,10 @@ if [ ! -f installed ]; then
   done
   touch installed
 fi
+# new X509Store(StoreLocation.CurrentUser) opens Mono's store folder "MY", not "My": link the two.
+C="$HOME/.config/.mono/certs"
+rmdir "$C/MY" 2>/dev/null || true
+[ -e "$C/MY" ] || ln -s My "$C/MY"
 
 # HttpListener's certificate for the port, and the services' host name on this machine.
 mkdir -p "$HOME/.config/.mono/httplistener"
