@@ -1,3 +1,4 @@
+using System.Linq;
 using System.ServiceModel.Channels;
 using System.Xml;
 using System.Xml.Linq;
@@ -30,6 +31,11 @@ namespace SelroRio
         protected override void OnWriteStartHeader(XmlDictionaryWriter writer, MessageVersion messageVersion)
         {
             writer.WriteStartElement("wsse", Name, Namespace);
+            // The signature was computed with the timestamp's namespaces in scope, and its
+            // canonicalization keeps the prefixes it lists: the header puts them in scope for the
+            // signature as well, so that it verifies where it is.
+            foreach (XAttribute ns in timestamp.Attributes().Where(a => a.IsNamespaceDeclaration && a.Name.LocalName != "wsse"))
+                writer.WriteAttributeString("xmlns", ns.Name.LocalName, null, ns.Value);
         }
 
         protected override void OnWriteHeaderContents(XmlDictionaryWriter writer, MessageVersion messageVersion)
