@@ -68,9 +68,9 @@ namespace INI
         }
 
         /// <summary>
-        /// Value of the first Key=Value line; a missing key gives def (null when not given).
+        /// Value of the first Key=Value line; a missing key gives def ("" when not given).
         /// </summary>
-        public string IniReadWithoutSections(string Key, string def = null)
+        public string IniReadWithoutSections(string Key, string def = "")
         {
             string[] values = IniReadWithoutSectionsMultiple(Key);
             return values.Length > 0 ? values[0] : def;

@@ -516,7 +516,7 @@ namespace SelroRio
 
                             if (prov != null && !prov.Equals(""))
                             {
-                                adxpcountry addrStatoResidenza = new adxpcountry();
+                                adxpcounty addrStatoResidenza = new adxpcounty();
                                 addrStatoResidenza.Text = new string[1];
                                 addrStatoResidenza.Text[0] = prov;
                                 adxp_arrAdd[cont_campi_addr] = new ADXP();

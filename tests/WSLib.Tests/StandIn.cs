@@ -65,6 +65,15 @@ namespace WSLib.Tests
             return Output();
         }
 
+        /// <summary>
+        /// The lines of a data file, with the given Key=Value lines in place of the file's own.
+        /// </summary>
+        public static string[] Input(string file, params string[] values)
+        {
+            var keys = values.Select(v => v.Substring(0, v.IndexOf('=') + 1)).ToList();
+            return File.ReadAllLines(Path.Combine(Dir, "Data", file)).Where(l => !keys.Any(l.StartsWith)).Concat(values).ToArray();
+        }
+
         public static Dictionary<string, Dictionary<string, string>> Output()
         {
             var sections = new Dictionary<string, Dictionary<string, string>>();
