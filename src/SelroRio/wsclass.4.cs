@@ -469,7 +469,7 @@ namespace SelroRio
                 }
 
                 // non ci sono errori li segnalo
-                reportNoError(false, FileIniOutput, 9);
+                reportNoError(true, FileIniOutput, 9);
             }
             catch (Exception excep)
             {
