@@ -122,7 +122,7 @@ namespace Services
                 r.Oscurato = b.oscurato;
                 r.Salva = b.salvaNelFascicolo;
                 r.Operatore = b.datiOperatore?.codiceFiscale ?? r.Operatore;
-                r.Indirizzo = string.Join("|", r.P.assistito.indirizzo, V(d, addr + "postalCode"), r.P.assistito.descComuneResid, V(d, addr + "country"));
+                r.Indirizzo = string.Join("|", r.P.assistito.indirizzo, V(d, addr + "postalCode"), r.P.assistito.descComuneResid, V(d, addr + "county"));
             }
             // The response carries no anomaly list: the reason of a refusal goes to the console.
             foreach (anomalia x in ea) Console.WriteLine("setRegistraPrescrizione: " + x.codice + " " + x.descrizione);

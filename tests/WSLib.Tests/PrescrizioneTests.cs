@@ -50,7 +50,7 @@ namespace WSLib.Tests
 
             Assert.Equal("0000", output["42"]["CodEsitoVisualizzazione"]);
             Assert.Contains("BIANCHI", output["42"]["Cognome"]);
-            Assert.StartsWith("Via Roma 1", output["42"]["Indirizzo"]);
+            Assert.Equal("Via Roma 1|70100|Bari|BA", output["42"]["Indirizzo"]);
         }
 
         [Fact]
