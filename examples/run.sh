@@ -11,7 +11,7 @@ dotnet build -v q -nologo stubs/Services/Services.csproj >/dev/null
 dotnet build -v q -nologo examples/Example/Example.csproj >/dev/null
 export MONO_IOMAP=all LANG=it_IT.UTF-8
 if ! (exec 3<>/dev/tcp/127.0.0.1/8181) 2>/dev/null; then
-  (cd stubs/Services/bin/Debug/net48 && nohup mono Services.exe >/tmp/wslib-stand-in.log 2>&1 &)
+  (cd stubs/Services/bin/Debug/net48 && nohup mono Services.exe) >/tmp/wslib-stand-in.log 2>&1 &
   for i in $(seq 60); do (exec 3<>/dev/tcp/127.0.0.1/8181) 2>/dev/null && break; sleep 1; done
 fi
 out=examples/Example/bin/Debug/net48
