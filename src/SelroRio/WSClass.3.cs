@@ -11,6 +11,7 @@ using INI;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 
 namespace SelroRio {
@@ -101,16 +102,16 @@ namespace SelroRio {
             string MaggioreTutela = iniFileInput.IniReadWithoutSections("MaggioreTutela");
 
             // Amounts are normalised to two decimals with a dot. A missing key reads as "0" and
-            // becomes "0.00". With a comma-decimal current culture, "12.5" becomes "12,5", parses
-            // to 12.5, and prints "12,50", which gives "12.50". The parse depends on the current
-            // culture, and text that is not a number throws before the try block.
-            String Ticket = (Double.Parse(iniFileInput.IniReadWithoutSections("Ticket", "0").Replace(".", ","))).ToString("0.00").Replace(",", ".");
-            String QuotaFissa = (Double.Parse(iniFileInput.IniReadWithoutSections("QuotaFissa", "0").Replace(".", ","))).ToString("0.00").Replace(",", ".");
-            String Franchigia = (Double.Parse(iniFileInput.IniReadWithoutSections("Franchigia", "0").Replace(".", ","))).ToString("0.00").Replace(",", ".");
-            String GalDirChiamAltro = (Double.Parse(iniFileInput.IniReadWithoutSections("GalDirChiamAltro", "0").Replace(".", ","))).ToString("0.00").Replace(",", ".");
-            // Reddito goes through the same formatting. Its later comparisons against "1" see the
-            // formatted text, for example "1.00", not the raw input.
-            String Reddito = (Double.Parse(iniFileInput.IniReadWithoutSections("Reddito", "0").Replace(".", ","))).ToString("0.00").Replace(",", ".");
+            // becomes "0.00". "12.5" becomes "12,5", parses to 12.5 with the comma-decimal Italian
+            // culture whatever the current one, and prints "12.50". Text that is not a number
+            // throws before the try block.
+            String Ticket = (Double.Parse(iniFileInput.IniReadWithoutSections("Ticket", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            String QuotaFissa = (Double.Parse(iniFileInput.IniReadWithoutSections("QuotaFissa", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            String Franchigia = (Double.Parse(iniFileInput.IniReadWithoutSections("Franchigia", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            String GalDirChiamAltro = (Double.Parse(iniFileInput.IniReadWithoutSections("GalDirChiamAltro", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            // Reddito goes through the same formatting, so its later comparisons are against the
+            // formatted "1.00", not the raw input.
+            String Reddito = (Double.Parse(iniFileInput.IniReadWithoutSections("Reddito", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
 
             string DataSpedizione = iniFileInput.IniReadWithoutSections("DataSpedizione");
             string StatoEstero = iniFileInput.IniReadWithoutSections("StatoEstero");
@@ -211,9 +212,15 @@ namespace SelroRio {
             {
 
                 // DataSpedizione must match "yyyy-MM-dd HH:mm:ss" exactly, using invariant digits.
-                // This parse runs before the try block, so a malformed value leaves the method
-                // without any output being written.
-                DateTime TmpDataSpedizione = DateTime.ParseExact(DataSpedizione, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                // A malformed value clears the output and is reported as a blocking error.
+                DateTime TmpDataSpedizione;
+                try { TmpDataSpedizione = DateTime.ParseExact(DataSpedizione, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture); }
+                catch (Exception e)
+                {
+                    reportBlocco(ini, e);
+                    reportInfo(ini);
+                    return;
+                }
                 // Compact 14-digit form, yyyyMMddHHmmss. It is also the fallback booking time for
                 // items with no booking date.
                 String TmpDataSpedizione1 = TmpDataSpedizione.ToString("yyyyMMddHHmmss");
@@ -788,13 +795,13 @@ namespace SelroRio {
                         ps1.classCode = "DOCBODY";
                         ps1.moodCode = "EVN";
                         // Four body sections are reserved for exemptions, services, ticket and one
-                        // more slot, plus one more when the income flag matches "1".
+                        // more slot, plus one more when the income flag is 1.
                         int dim = 0;
 
                         if (isFarmaceutica)
                         {
                             dim = 4;
-                            if (Reddito.Equals("1")) dim = dim + 1;
+                            if (Reddito.Equals("1.00")) dim = dim + 1;
                         }
                         else
                         {
@@ -1166,9 +1173,7 @@ namespace SelroRio {
                             // Otherwise null is passed to the service.
                             if (isDiff)
                             {
-                                // The patient's health unit field receives the dispensing unit's
-                                // code.
-                                prDiff.aslAssistito = CodiceAslErogatore;
+                                prDiff.aslAssistito = AslAssistito;
                                 prDiff.altro = Altro;
                                 prDiff.indirizzo = Indirizzo;
                                 prDiff.cfAssistito = CfAssistito;
@@ -1207,9 +1212,9 @@ namespace SelroRio {
                                     prDiffPrest[h].notaProd = NotaProd[h];
                                     if (Prescrizione1[h] != null && !Prescrizione1[h].Equals("")) prDiffPrest[h].prescrizione1 = Prescrizione1[h];
                                     prDiffPrest[h].prescrizione2 = Prescrizione2[h];
-                                    // The detail quantity is the dispensed quantity, not the
-                                    // Quantita array.
-                                    prDiffPrest[h].quantita = QuantitaErogata[h];
+                                    // The detail quantity is the prescribed one, from the Quantita
+                                    // array.
+                                    prDiffPrest[h].quantita = Quantita[h];
                                     prDiffPrest[h].tipoAccesso = TipoAccesso[h];
                                     prDiff.elencoDettagliPrescrizioniDiff.Add(prDiffPrest[h]);
                                 }
@@ -1528,8 +1533,8 @@ namespace SelroRio {
                         if (isFarmaceutica)
                         {
                             // The income annotation is added when the formatted income value
-                            // equals "1".
-                            if (Reddito.Equals("1"))
+                            // equals "1.00".
+                            if (Reddito.Equals("1.00"))
                             {
                                 //annotazione esenzione per reddito
 
@@ -1586,11 +1591,11 @@ namespace SelroRio {
                     XmlWriter xw1 = XmlWriter.Create(sw,new XmlWriterSettings { OmitXmlDeclaration = true,CheckCharacters=false});
                     xs.Serialize(xw1, xf);
                     XmlDocument xd = new XmlDocument();
-                    // Unescaping every "&lt;" and "&gt;" turns embedded markup in text fields into
-                    // elements. It also turns any literal "<" or ">" in input text into markup,
-                    // which can make the load throw. The independentInd rewrite forces the value
-                    // attribute into the element name text.
-                    xd.LoadXml(sw.ToString().Replace("&lt;", "<").Replace("&gt;", ">").Replace("independentInd", "independentInd value=\"false\""));
+                    // Unescaping the content and reference tags turns embedded markup in text
+                    // fields into elements, while a literal "<" or ">" in input text stays text.
+                    // The independentInd rewrite forces the value attribute into the element name
+                    // text.
+                    xd.LoadXml(Regex.Replace(sw.ToString(), "&lt;(/?(?:content|reference)\\b[^&]*)&gt;", "<$1>").Replace("independentInd", "independentInd value=\"false\""));
                     // The document is saved to Temp.xml under the base path. Signing produces
                     // Temp.xml.p7m beside it, and the next line reads that file.
                     xd.Save(Path.Combine(INIBasePath ?? "", "Temp.xml"));

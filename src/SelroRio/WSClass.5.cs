@@ -10,6 +10,7 @@ using System.Security.Cryptography;
 using System.Net;
 using System.Net.Security;
 using System.Web;
+using System.Text.RegularExpressions;
 using SelroRio.CVPService;
 
 namespace SelroRio
@@ -34,11 +35,8 @@ namespace SelroRio
 
             // This sets a static, process-wide callback, so it applies to every HTTPS call the
             // process makes, not only this client. It accepts a certificate with no policy errors.
-            // It also accepts one whose serial matches the configured service key, compared with
-            // spaces removed and ignoring case.
             ServicePointManager.ServerCertificateValidationCallback = (object obj, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
-                errors == SslPolicyErrors.None
-                || (certificate != null && string.Equals(certificate.GetSerialNumberString(), (getX509ServiceKey() ?? "").Replace(" ", "").ToUpper(), StringComparison.OrdinalIgnoreCase));
+                errors == SslPolicyErrors.None;
 
             // The endpoint address is chosen from the operator's city held in _dO, not from the
             // local dO.
@@ -105,11 +103,11 @@ namespace SelroRio
             string pres_assistito_cognnome_nome = ini.IniReadWithoutSections("CognNome", null);
             if (pres_assistito_cognnome_nome != null)
             {
-                // The split is on a single space, with surname first and given name second. The
-                // value needs at least two tokens, and tokens after the second are dropped. For
+                // The split is on a single space, with surname first and given name second. A
+                // single token gives no given name, and tokens after the second are dropped. For
                 // example, "ROSSI MARIO" gives cognome ROSSI and nome MARIO.
                 string[] pres_assistito_cognnome_nome_split = pres_assistito_cognnome_nome.Split(' ');
-                a.nome = chkDefault(pres_assistito_cognnome_nome_split[1], null);
+                a.nome = chkDefault(pres_assistito_cognnome_nome_split.Length > 1 ? pres_assistito_cognnome_nome_split[1] : null, null);
                 a.cognome = chkDefault(pres_assistito_cognnome_nome_split[0], null);
             }
             string pres_resis_indir_cap_comune_prov = ini.IniReadWithoutSections("Indirizzo", null);
@@ -158,7 +156,7 @@ namespace SelroRio
             string TipoRic = chkDefault(ini.IniReadWithoutSections("TipoRic", null), "IT");
             string TipoPrescrizione = chkDefault(ini.IniReadWithoutSections("TipoPrescrizione", null), null);
             string oscuramDati = ini.IniReadWithoutSections("OscuramDati", null);
-            if (oscuramDati.Equals("")) oscuramDati = null;
+            if (oscuramDati == "") oscuramDati = null;
             string RicettaInterna = chkDefault(ini.IniReadWithoutSections("RicettaInterna", null), null);
             string TipoVisita = ini.IniReadWithoutSections("TipoVisita", null);
             string DispReg = chkDefault(ini.IniReadWithoutSections("DispReg", null), null);
@@ -227,10 +225,17 @@ namespace SelroRio
             }
 
 
-            // DataCompilazione must be exactly "yyyy-MM-dd HH:mm:ss". This parse sits outside the
-            // try, so a bad or missing value throws out of the method without any output report.
-            // For example, "2020-01-31 09:05:00" becomes "20200131090500".
-            DateTime dataCompilazioneD = DateTime.ParseExact(data_compilazione, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            // DataCompilazione must be exactly "yyyy-MM-dd HH:mm:ss". A bad or missing value is
+            // reported as a blocking error. For example, "2020-01-31 09:05:00" becomes
+            // "20200131090500".
+            DateTime dataCompilazioneD;
+            try { dataCompilazioneD = DateTime.ParseExact(data_compilazione, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
+            catch (Exception e)
+            {
+                reportBlocco(iniOutput, e);
+                reportInfo(iniOutput);
+                return;
+            }
 
             string dataCompilazione_conv = dataCompilazioneD.ToString("yyyyMMddHHmmss");
             // The reception time is taken once here. The document effectiveTime, author time,
@@ -581,7 +586,7 @@ namespace SelroRio
                             thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
                             thisRpciass.recordTarget[0].patientRole.id[0].extension = Stato_Estero + "." + Num_Ident_Pers;
                         }
-                        else if (estratto_tscard != null && estratto_tscard.Substring(0, 3).Equals("STP"))
+                        else if (estratto_tscard != null && estratto_tscard.StartsWith("STP"))
                         {
                             thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
                             thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "Regione Puglia";
@@ -1236,11 +1241,11 @@ namespace SelroRio
                     XmlDocument xmlDocument = new XmlDocument();
                     // With no resolver, loading does not fetch any external DTD or entity.
                     xmlDocument.XmlResolver = null;
-                    // The serializer escapes the markup stored in Text strings. Un-escaping &lt;
-                    // and &gt; turns them into real content elements, and any '<' or '>' in input
-                    // values becomes markup the same way. Every occurrence of "independentInd" is
-                    // also rewritten to carry value="false".
-                    xmlDocument.LoadXml(stringWriter.ToString().Replace("&lt;", "<").Replace("&gt;", ">").Replace("independentInd", "independentInd value=\"false\""));
+                    // The serializer escapes the markup stored in Text strings. Un-escaping the
+                    // content and reference tags turns them into real elements, while '<' or '>'
+                    // in input values stay text. Every occurrence of "independentInd" is also
+                    // rewritten to carry value="false".
+                    xmlDocument.LoadXml(Regex.Replace(stringWriter.ToString(), "&lt;(/?(?:content|reference)\\b[^&]*)&gt;", "<$1>").Replace("independentInd", "independentInd value=\"false\""));
 
                     // The document must be on disk before signing, because SignP7M works from a
                     // file path and produces the path with ".p7m" appended.

@@ -63,7 +63,7 @@ namespace SelroRio
 
             _cebcvp._endpoint_to = getEndPointAddress("cvp", _dO.Citta);
             // The raw serial is passed on without normalisation. The inspector looks it up again
-            // in the CurrentUser store with its own search.
+            // in the CurrentUser store with its own search, which normalises it the same way.
             _cebcvp._certificate_sn = getX509ClientKey();
 
             cvp.ChannelFactory.Endpoint.Behaviors.Add(_cebcvp);
@@ -230,7 +230,7 @@ public class ClientMessageInspector : IClientMessageInspector
 
 
         
-        string TimestampId = "TS -" + Guid.NewGuid().ToString();
+        string TimestampId = "TS-" + Guid.NewGuid().ToString();
         string X509Id = "X509-" + Guid.NewGuid().ToString();
 
         // The timestamp's Id must be the same string used in the signature Reference URI, or the
@@ -275,7 +275,7 @@ public class ClientMessageInspector : IClientMessageInspector
 
     /// <summary>
     /// Only certificates valid at the current local time are searched, and the first one matching
-    /// the serial is returned.
+    /// the serial, stripped of spaces and upper-cased, is returned.
     /// </summary>
     public X509Certificate2 GetCertificateFromStore(string serialNumber)
     {
@@ -286,7 +286,7 @@ public class ClientMessageInspector : IClientMessageInspector
             store.Open(OpenFlags.ReadOnly);
             X509Certificate2Collection certs = store.Certificates;
             X509Certificate2Collection col = certs.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
-            X509Certificate2Collection col2 = col.Find(X509FindType.FindBySerialNumber, serialNumber, false);
+            X509Certificate2Collection col2 = col.Find(X509FindType.FindBySerialNumber, serialNumber.Replace(" ", "").ToUpper(), false);
             if (col2.Count == 0)
                 return null;
             return col2[0];

@@ -477,7 +477,7 @@ namespace SelroRio
                     {
                         TesseraSanitaria = idPaziente.extension;
                     }
-                    if (idPaziente.root == "2.16.380.1.113883.2.9.4.3.1") // STP
+                    if (idPaziente.root == "2.16.840.1.113883.2.9.4.3.1") // STP
                     {
                         // The extension is expected as country and number separated by a dot; with
                         // no dot, index 1 throws.
@@ -580,9 +580,9 @@ namespace SelroRio
             _datiapplicativo.produttore = _dA.produttore;
             _datiapplicativo.versione = _dA.versione;
 
-            // BaseUtcOffset ignores daylight saving, so in summer the suffix stays the standard
-            // offset; minutes of the offset are dropped.
-            TimeSpan tsOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            // The offset in force now, daylight saving included; minutes of the offset are
+            // dropped.
+            TimeSpan tsOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
 
             int hourOffset = tsOffset.Hours;
             // A positive offset gets "+", and a negative one keeps its own sign from
@@ -624,7 +624,7 @@ namespace SelroRio
             _datiapplicativo.produttore = _dA.produttore;
             _datiapplicativo.versione = _dA.versione;
 
-            TimeSpan tsOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            TimeSpan tsOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
 
             int hourOffset = tsOffset.Hours;
             string signoOffset = hourOffset > 0 ? "+" : "";
@@ -658,7 +658,7 @@ namespace SelroRio
             _datiapplicativo.produttore = _dA.produttore;
             _datiapplicativo.versione = _dA.versione;
 
-            TimeSpan tsOffset = TimeZoneInfo.Local.BaseUtcOffset;
+            TimeSpan tsOffset = TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
 
             int hourOffset = tsOffset.Hours;
             string signoOffset = hourOffset > 0 ? "+" : "";

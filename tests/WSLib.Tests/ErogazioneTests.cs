@@ -1,6 +1,10 @@
+using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
+using System.Xml;
 using Xunit;
 
 namespace WSLib.Tests
@@ -49,6 +53,42 @@ namespace WSLib.Tests
         }
 
         [Fact]
+        public void InviaErogatoSignsTheAmountsAndTheIncomeExemptionUnderAnyCulture()
+        {
+            string nre = PresaInCarico();
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var output = Job.Run(ws => { ws.setParameter(Job.Operatore, 0, Job.SerialeClient, "MED", 1); ws.WSInviaErogato(); },
+                    Job.Input("erogazione.ini", "Nre=" + nre, "Reddito=1", "DescrTestoLiberoNote=dose < 2"));
+                Assert.Equal("0000", output["3"]["CodEsitoInserimento"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            var document = new XmlDocument();
+            document.Load(Path.Combine(Job.Dir, "Temp.xml"));
+            var ns = new XmlNamespaceManager(document.NameTable);
+            ns.AddNamespace("h", "urn:hl7-org:v3");
+            Assert.Equal("26.15", document.SelectSingleNode("//h:section[@ID='TICKET']//h:amt[not(@value='10.00')]/@value", ns)?.Value);
+            Assert.NotNull(document.SelectSingleNode("//h:section[@ID='REDDITO']", ns));
+        }
+
+        [Fact]
+        public void InviaErogatoWithABadShippingDateEndsInBlocco()
+        {
+            Erogata();
+
+            var output = Job.Run(ws => ws.WSInviaErogato(), Job.Input("erogazione.ini", "DataSpedizione=05/03/2024"));
+
+            Assert.True(output.ContainsKey("BLOCCO"));
+            Assert.False(output.ContainsKey("3"));
+        }
+
+        [Fact]
         public void InviaErogatoOfAPrescriptionNotInChargeIsRefused()
         {
             string nre = PrescrizioneTests.Invia();
@@ -79,6 +119,18 @@ namespace WSLib.Tests
 
             Assert.Equal("0000", sent["5"]["CodEsitoInserimento"]);
             Assert.Equal("0000", cancelled["6"]["CodEsitoAnnullamento"]);
+        }
+
+        [Fact]
+        public void InviaErogatoDiffOfAnUnknownNreRegistersThePatientsUnit()
+        {
+            string nre = "1600A9" + (DateTime.Now.Ticks % 1000000000).ToString("000000000");
+
+            var sent = Job.Run(ws => ws.WSInviaErogatoDiffNoPresaInCarico(), Job.Input("erogazione.ini", "Nre=" + nre, "AslAssistito=115", "NumSegnalazioneAnomalia=SEG3"));
+            var output = Job.Run(ws => ws.WSVisualizzaPrescritto(), "Nre=" + nre, Assistito, Struttura);
+
+            Assert.Equal("0000", sent["5"]["CodEsitoInserimento"]);
+            Assert.Equal("115", output["10"]["AslAssistito"]);
         }
 
         [Fact]

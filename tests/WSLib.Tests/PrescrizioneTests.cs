@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Xunit;
 
 namespace WSLib.Tests
@@ -22,6 +23,48 @@ namespace WSLib.Tests
             Assert.Matches("^1600A[0-9]{10}$", output["11"]["NRE"]);
             Assert.Matches("^[0-9]{10}$", output["11"]["codAutenticazione"]);
             Assert.Equal("0000", output["ERRORI0"]["CodEsito"]);
+        }
+
+        [Theory]
+        [InlineData("CognNome=BIANCHI")]
+        [InlineData("DescrTestoLiberoNote=dose < 2", "DescrProdPrest=RX <TORACE>")]
+        [InlineData("CodiceAss=AB", "NumTessSasn=SASN123")]
+        [InlineData("OscuramDati")]
+        public void InvioPrescrittoTakesPlainPatientData(params string[] values)
+        {
+            string[] input = Job.Input("prescrizione.ini", values.Where(v => v.Contains("=")).ToArray()).Where(l => !values.Contains(l.Split('=')[0])).ToArray();
+
+            var output = Job.Run(ws => ws.WSInvioPrescritto(), input);
+
+            Assert.Equal("0000", output["11"]["CodEsitoInserimento"]);
+        }
+
+        [Fact]
+        public void InvioPrescrittoWithABadCompilationDateEndsInBlocco()
+        {
+            var output = Job.Run(ws => ws.WSInvioPrescritto(), Job.Input("prescrizione.ini", "DataCompilazione=01/12/2026"));
+
+            Assert.True(output.ContainsKey("BLOCCO"));
+            Assert.False(output.ContainsKey("11"));
+        }
+
+        [Fact]
+        public void ClientSerialWithSpacesAndLowerCaseIsFound()
+        {
+            var output = Job.RunAs("1c2d 3e4f", ws => ws.WSInvioPrescritto(), Job.Input("prescrizione.ini"));
+
+            Assert.Equal("0000", output["11"]["CodEsitoInserimento"]);
+        }
+
+        [Fact]
+        public void VisualizzaPrescrittoShowsTheForeignPatient()
+        {
+            var sent = Job.Run(ws => ws.WSInvioPrescritto(), Job.Input("prescrizione.ini", "StatoEstero=DE", "NumIdentTess=80276001"));
+
+            var output = Job.Run(ws => ws.WSVisualizzaPrescritto(), "Nre=" + sent["11"]["NRE"], "CfAssistito=BNCGNN70B02A662Y", "CodiceSsaErogatore=654321");
+
+            Assert.Equal("DE", output["10"]["StatoEstero"]);
+            Assert.Equal("80276001", output["10"]["NumIdentTess"]);
         }
 
         [Fact]

@@ -40,6 +40,7 @@ namespace WSLib.Tests
             Assert.True(signed.CheckSignature(certificate, true));
             var timestamp = (XmlElement)security.GetElementsByTagName("Timestamp", Wsu)[0];
             Assert.Equal("#" + timestamp.GetAttribute("Id", Wsu), ((System.Security.Cryptography.Xml.Reference)signed.SignedInfo.References[0]).Uri);
+            XmlConvert.VerifyNCName(timestamp.GetAttribute("Id", Wsu));
         }
     }
 }
