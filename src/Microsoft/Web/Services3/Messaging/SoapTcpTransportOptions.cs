@@ -27,7 +27,7 @@ namespace Microsoft.Web.Services3.Messaging
 
 		/// <summary>
 		/// Values are assigned through the property setters, so each range check runs again on the
-		/// copy.
+		/// copy; the host lists are copied into new lists.
 		/// </summary>
 		public object Clone()
 		{
@@ -40,6 +40,9 @@ namespace Microsoft.Web.Services3.Messaging
 			options.IdleTimeout = _idleTimeout;
 			options.ReceiveTimeout = _receiveTimeout;
 			options.SendTimeout = _sendTimeout;
+			options.DefaultAllow = _defaultAllow;
+			options._hostsAllow = (ArrayList)_hostsAllow.Clone();
+			options._hostsDeny = (ArrayList)_hostsDeny.Clone();
 			return options;
 		}
 

@@ -153,14 +153,16 @@ namespace Microsoft.Web.Services3.Mime
 		private void ConsumeQuotedString(StringBuilder sb)
 		{
 			char ch = '\0';
+			bool closed = false;
 			while (_pos < _endPos)
 			{
 				ch = _contentType[_pos++];
 				if (ch == '"')
 				{
+					closed = true;
 					break;
 				}
-				else if (ch == '\\')
+				else if (ch == '\\' && _pos < _endPos)
 				{
 					// Inside quotes, a backslash makes the next char literal.
 					ch = _contentType[_pos++];
@@ -168,7 +170,7 @@ namespace Microsoft.Web.Services3.Mime
 				sb.Append(ch);
 			}
 			// A quoted string that reaches the end without a closing quote throws.
-			if (ch != '"')
+			if (!closed)
 				throw new ArgumentException(SR.GetString("WSE2166"));
 		}
 	}

@@ -194,8 +194,8 @@ namespace Microsoft.Web.Services3.Mime
             string startinfo = _startInfo;
 
             // The type parameter is always wrapped in quotes below, so embedded quotes are
-            // backslash-escaped. For example, a"b becomes a\"b.
-            if (startinfo.Contains("\""))
+            // backslash-escaped. For example, a"b becomes a\"b. No start info gives type="".
+            if (startinfo != null && startinfo.Contains("\""))
                 startinfo = _startInfo.Replace("\"", "\\\"");
 
             // With UTF-8 and start info text/xml this gives: application/xop+xml; charset=utf-8;

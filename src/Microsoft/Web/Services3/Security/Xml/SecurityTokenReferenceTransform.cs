@@ -1,6 +1,7 @@
 namespace Microsoft.Web.Services3.Security.Xml
 {
     using System;
+    using System.Linq;
     using System.Xml;
     using System.IO;
     using System.Security.Cryptography;
@@ -197,13 +198,16 @@ namespace Microsoft.Web.Services3.Security.Xml
                     return ((BinarySecurityToken) token).GetSTRTransformXml(node.OwnerDocument, node.Prefix, node.NamespaceURI);
                 }
             }
-            foreach (XmlNode child in node.ChildNodes)
+            // A copy of the list is walked, so a replacement does not cut the walk short.
+            foreach (XmlNode child in node.ChildNodes.Cast<XmlNode>().ToList())
             {
                 // handle elements in-place
                 if (child is XmlElement)
                 {
                     XmlElement childElement = child as XmlElement;
-                    node.AppendChild(ReplaceReferencedToken(childElement));
+                    XmlNode replacement = ReplaceReferencedToken(childElement);
+                    if (replacement != childElement)
+                        node.ReplaceChild(node.OwnerDocument.ImportNode(replacement, true), childElement);
                 }
             }
             return node;
@@ -311,6 +315,7 @@ namespace Microsoft.Web.Services3.Security.Xml
                 }
                 obj = new MemoryStream();
                 xmlDoc.Save(obj as MemoryStream);
+                (obj as MemoryStream).Position = 0;
                 return obj;
             }
             
