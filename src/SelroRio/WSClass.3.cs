@@ -105,13 +105,14 @@ namespace SelroRio {
             // becomes "0.00". "12.5" becomes "12,5", parses to 12.5 with the comma-decimal Italian
             // culture whatever the current one, and prints "12.50". Text that is not a number
             // throws before the try block.
-            String Ticket = (Double.Parse(iniFileInput.IniReadWithoutSections("Ticket", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
-            String QuotaFissa = (Double.Parse(iniFileInput.IniReadWithoutSections("QuotaFissa", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
-            String Franchigia = (Double.Parse(iniFileInput.IniReadWithoutSections("Franchigia", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
-            String GalDirChiamAltro = (Double.Parse(iniFileInput.IniReadWithoutSections("GalDirChiamAltro", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            CultureInfo italiano = CultureInfo.GetCultureInfo("it-IT");
+            String Ticket = (Double.Parse(iniFileInput.IniReadWithoutSections("Ticket", "0").Replace(".", ","), italiano)).ToString("0.00").Replace(",", ".");
+            String QuotaFissa = (Double.Parse(iniFileInput.IniReadWithoutSections("QuotaFissa", "0").Replace(".", ","), italiano)).ToString("0.00").Replace(",", ".");
+            String Franchigia = (Double.Parse(iniFileInput.IniReadWithoutSections("Franchigia", "0").Replace(".", ","), italiano)).ToString("0.00").Replace(",", ".");
+            String GalDirChiamAltro = (Double.Parse(iniFileInput.IniReadWithoutSections("GalDirChiamAltro", "0").Replace(".", ","), italiano)).ToString("0.00").Replace(",", ".");
             // Reddito goes through the same formatting, so its later comparisons are against the
             // formatted "1.00", not the raw input.
-            String Reddito = (Double.Parse(iniFileInput.IniReadWithoutSections("Reddito", "0").Replace(".", ","), CultureInfo.GetCultureInfo("it-IT"))).ToString("0.00").Replace(",", ".");
+            String Reddito = (Double.Parse(iniFileInput.IniReadWithoutSections("Reddito", "0").Replace(".", ","), italiano)).ToString("0.00").Replace(",", ".");
 
             string DataSpedizione = iniFileInput.IniReadWithoutSections("DataSpedizione");
             string StatoEstero = iniFileInput.IniReadWithoutSections("StatoEstero");
@@ -1595,7 +1596,7 @@ namespace SelroRio {
                     // fields into elements, while a literal "<" or ">" in input text stays text.
                     // The independentInd rewrite forces the value attribute into the element name
                     // text.
-                    xd.LoadXml(Regex.Replace(sw.ToString(), "&lt;(/?(?:content|reference)\\b[^&]*)&gt;", "<$1>").Replace("independentInd", "independentInd value=\"false\""));
+                    xd.LoadXml(Regex.Replace(sw.ToString(), TAG_INCORPORATI, "<$1>").Replace("independentInd", "independentInd value=\"false\""));
                     // The document is saved to Temp.xml under the base path. Signing produces
                     // Temp.xml.p7m beside it, and the next line reads that file.
                     xd.Save(Path.Combine(INIBasePath ?? "", "Temp.xml"));

@@ -1245,7 +1245,7 @@ namespace SelroRio
                     // content and reference tags turns them into real elements, while '<' or '>'
                     // in input values stay text. Every occurrence of "independentInd" is also
                     // rewritten to carry value="false".
-                    xmlDocument.LoadXml(Regex.Replace(stringWriter.ToString(), "&lt;(/?(?:content|reference)\\b[^&]*)&gt;", "<$1>").Replace("independentInd", "independentInd value=\"false\""));
+                    xmlDocument.LoadXml(Regex.Replace(stringWriter.ToString(), TAG_INCORPORATI, "<$1>").Replace("independentInd", "independentInd value=\"false\""));
 
                     // The document must be on disk before signing, because SignP7M works from a
                     // file path and produces the path with ".p7m" appended.

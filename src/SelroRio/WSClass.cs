@@ -68,6 +68,10 @@ namespace SelroRio
         /// </summary>
         private const string STR_OP_ESE_CORRETTAMENTE = "Operazione eseguita correttamente";
 
+        // The markup the clinical documents embed in their text fields, as the serializer escapes
+        // it: the content and reference tags, which are turned back into elements before loading.
+        private const string TAG_INCORPORATI = "&lt;(/?(?:content|reference)\\b[^&]*)&gt;";
+
         /// <summary>
         /// Struct datiOperatore
         /// </summary>
