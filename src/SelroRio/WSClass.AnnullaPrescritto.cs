@@ -99,12 +99,12 @@ namespace SelroRio
 
             try
             {
-                CVPService.annullaPrescrizioneResponse _mr = cvp.setAnnullaPrescrizione(getDatiOperatore(_datioperatore, xSSAErogatore), getDatiApplicativo(_datiApplicativo), xNRE, versione);
+                CVPService.annullaPrescrizioneResponse resp = cvp.setAnnullaPrescrizione(getDatiOperatore(_datioperatore, xSSAErogatore), getDatiApplicativo(_datiApplicativo), xNRE, versione);
 
-                // reportAnomalie both writes the anomalies and returns whether any counted as an
-                // error, and reportNoError uses that flag.
-                bool isError = reportAnomalie(_mr.elencoAnomalie, ini, (int)SoapOperation.annullaPrescrizione);
-                reportNoError(isError, ini, (int)SoapOperation.annullaPrescrizione);
+                // reportAnomalie both writes the anomalies and returns whether there were none, and
+                // reportNoError uses that flag.
+                bool isNextStep = reportAnomalie(resp.elencoAnomalie, ini, (int)SoapOperation.annullaPrescrizione);
+                reportNoError(isNextStep, ini, (int)SoapOperation.annullaPrescrizione);
             }
             catch (System.Exception e)
             {

@@ -199,8 +199,8 @@ namespace SelroRio {
                     CVPService.prescrizioneIdentificataResponse pi = client.getPrescrizioneIdentificata(getDatiOperatore(dO,CodiceSsaErogatore), getDatiApplicativo(dA), CfAssistito, null, Nre, versione, "6");
                     // Anomalies are written under the current section. The returned flag decides
                     // whether a no-error marker is written.
-                    Boolean bl = reportAnomalie(pi.elencoAnomalie, ini,flusso);
-                    reportNoError(bl, ini, flusso);
+                    Boolean isNextStep = reportAnomalie(pi.elencoAnomalie, ini,flusso);
+                    reportNoError(isNextStep, ini, flusso);
                 }
                 catch (Exception e)
                 {
@@ -275,176 +275,176 @@ namespace SelroRio {
                 // Any exception there becomes a blocking error in the output.
                 try 
                 {
-                    XmlSerializer xs = new XmlSerializer(typeof(POCD_MT000040ClinicalDocument));
-                    POCD_MT000040ClinicalDocument xf = new POCD_MT000040ClinicalDocument();
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(POCD_MT000040ClinicalDocument));
+                    POCD_MT000040ClinicalDocument cda = new POCD_MT000040ClinicalDocument();
 
-                    if (xf != null)
+                    if (cda != null)
                     {
                         // This flag is fixed to true, so only the branches under it run. The
                         // specialist template, section ids and entries below are always the ones
                         // produced.
-                        Boolean isFarmaceutica = true;
-                        xf.moodCode = null;
-                        xf.realmCode = new CS[1];
-                        xf.realmCode[0] = new CS();
-                        xf.realmCode[0].code = "IT";
+                        Boolean isSpecialistica = true;
+                        cda.moodCode = null;
+                        cda.realmCode = new CS[1];
+                        cda.realmCode[0] = new CS();
+                        cda.realmCode[0].code = "IT";
 
-                        xf.typeId = new POCD_MT000040InfrastructureRoottypeId();
+                        cda.typeId = new POCD_MT000040InfrastructureRoottypeId();
                         // The HL7 CDA R2 typeId root and extension are the standard header
                         // identifiers for a clinical document.
-                        xf.typeId.root = "2.16.840.1.113883.1.3";
-                        xf.typeId.extension = "POCD_MT000040";
+                        cda.typeId.root = "2.16.840.1.113883.1.3";
+                        cda.typeId.extension = "POCD_MT000040";
 
-                        xf.templateId = new II[1];
-                        xf.templateId[0] = new II();
-                        if (isFarmaceutica)
+                        cda.templateId = new II[1];
+                        cda.templateId[0] = new II();
+                        if (isSpecialistica)
                         {
-                            xf.templateId[0].root = "2.16.840.1.113883.2.9.10.2.12";
-                            xf.templateId[0].extension = "ITPRF_EROG_SPEC-001";
+                            cda.templateId[0].root = "2.16.840.1.113883.2.9.10.2.12";
+                            cda.templateId[0].extension = "ITPRF_EROG_SPEC-001";
                         }
                         else
                         {
-                            xf.templateId[0].root = "2.16.840.1.113883.2.9.10.2.11";
-                            xf.templateId[0].extension = "ITPRF_EROG_FARMA-001";
+                            cda.templateId[0].root = "2.16.840.1.113883.2.9.10.2.11";
+                            cda.templateId[0].extension = "ITPRF_EROG_FARMA-001";
                         }
 
                         // The id and setId share the same root and extension, and the version
                         // number is 1. Each document therefore starts its own set.
-                        xf.id = new II();
-                        xf.id.root = "2.16.840.1.113883.2.9.4.3.4";
-                        xf.id.assigningAuthorityName = "Regione Puglia";
-                        xf.id.extension = TmpIdDocumento;
+                        cda.id = new II();
+                        cda.id.root = "2.16.840.1.113883.2.9.4.3.4";
+                        cda.id.assigningAuthorityName = "Regione Puglia";
+                        cda.id.extension = TmpIdDocumento;
 
-                        xf.effectiveTime = new TS();
+                        cda.effectiveTime = new TS();
                         // The effective time is the 14-digit shipping timestamp, with no zone
                         // offset.
-                        xf.effectiveTime.value = TmpDataSpedizione2;
+                        cda.effectiveTime.value = TmpDataSpedizione2;
 
-                        xf.code = new CE();
-                        xf.code.code = "34109-9";
-                        xf.code.codeSystem = "2.16.840.1.113883.6.1";
-                        xf.code.codeSystemName = "LOINC";
-                        xf.code.codeSystemVersion = "2.19";
-                        xf.code.displayName = "EROGAZIONE PRESCRIZIONE SPECIALISTICA";
-                        xf.code.translation = new CD[1];
-                        xf.code.translation[0] = new CD();
-                        xf.code.translation[0].code = "3400";
-                        xf.code.translation[0].codeSystem = "2.16.840.1.113883.2.9.6.1.25";
-                        xf.code.translation[0].codeSystemName = "ITCDADOC_TYPECODE";
-                        xf.code.translation[0].codeSystemVersion = "1";
-                        xf.code.translation[0].displayName = "Erogazione";
-                        xf.code.translation[0].qualifier = new CR[2];
+                        cda.code = new CE();
+                        cda.code.code = "34109-9";
+                        cda.code.codeSystem = "2.16.840.1.113883.6.1";
+                        cda.code.codeSystemName = "LOINC";
+                        cda.code.codeSystemVersion = "2.19";
+                        cda.code.displayName = "EROGAZIONE PRESCRIZIONE SPECIALISTICA";
+                        cda.code.translation = new CD[1];
+                        cda.code.translation[0] = new CD();
+                        cda.code.translation[0].code = "3400";
+                        cda.code.translation[0].codeSystem = "2.16.840.1.113883.2.9.6.1.25";
+                        cda.code.translation[0].codeSystemName = "ITCDADOC_TYPECODE";
+                        cda.code.translation[0].codeSystemVersion = "1";
+                        cda.code.translation[0].displayName = "Erogazione";
+                        cda.code.translation[0].qualifier = new CR[2];
 
-                        xf.code.translation[0].qualifier[0] = new CR();
-                        xf.code.translation[0].qualifier[0].value = new CD();
-                        if (isFarmaceutica)
+                        cda.code.translation[0].qualifier[0] = new CR();
+                        cda.code.translation[0].qualifier[0].value = new CD();
+                        if (isSpecialistica)
                         {
-                            xf.code.translation[0].qualifier[0].value.code = "3400-21";
-                            xf.code.translation[0].qualifier[0].value.displayName = "EROGAZIONE SPECIALISTICA";
+                            cda.code.translation[0].qualifier[0].value.code = "3400-21";
+                            cda.code.translation[0].qualifier[0].value.displayName = "EROGAZIONE SPECIALISTICA";
                         }
                         else
                         {
-                            xf.code.translation[0].qualifier[0].value.code = "3400-11";
-                            xf.code.translation[0].qualifier[0].value.displayName = "EROGAZIONE FARMACEUTICA";
+                            cda.code.translation[0].qualifier[0].value.code = "3400-11";
+                            cda.code.translation[0].qualifier[0].value.displayName = "EROGAZIONE FARMACEUTICA";
                         }
-                        xf.code.translation[0].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.25";
-                        xf.code.translation[0].qualifier[0].value.codeSystemName = "ITCDADOC_TYPECODE";
-                        xf.code.translation[0].qualifier[0].value.codeSystemVersion = "1";
+                        cda.code.translation[0].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.25";
+                        cda.code.translation[0].qualifier[0].value.codeSystemName = "ITCDADOC_TYPECODE";
+                        cda.code.translation[0].qualifier[0].value.codeSystemVersion = "1";
 
-                        xf.code.translation[0].qualifier[1] = new CR();
-                        xf.code.translation[0].qualifier[1].value = new CD();
-                        xf.code.translation[0].qualifier[1].value.codeSystem = "2.16.840.1.113883.2.9.5.2.1";
-                        xf.code.translation[0].qualifier[1].value.codeSystemName = "Classificazione Prescrizione";
+                        cda.code.translation[0].qualifier[1] = new CR();
+                        cda.code.translation[0].qualifier[1].value = new CD();
+                        cda.code.translation[0].qualifier[1].value.codeSystem = "2.16.840.1.113883.2.9.5.2.1";
+                        cda.code.translation[0].qualifier[1].value.codeSystemName = "Classificazione Prescrizione";
                         // The classification version comes from the library version value, which
                         // is also used as the quantity unit on the specialist entries.
-                        xf.code.translation[0].qualifier[1].value.codeSystemVersion = versione_lib;
+                        cda.code.translation[0].qualifier[1].value.codeSystemVersion = versione_lib;
 
-                        if (isFarmaceutica)
+                        if (isSpecialistica)
                         {
                             // An unknown dispensing type leaves the qualifier code and display
                             // name unset while the code system stays filled.
                             switch (TipoErogazioneSpec)
                             {
                                 case "A":
-                                    xf.code.translation[0].qualifier[1].value.code = "ESA";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Accesso Diretto";
+                                    cda.code.translation[0].qualifier[1].value.code = "ESA";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Accesso Diretto";
                                     break;
                                 case "D":
-                                    xf.code.translation[0].qualifier[1].value.code = "ESD";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Ricetta specialistica interna";
+                                    cda.code.translation[0].qualifier[1].value.code = "ESD";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Ricetta specialistica interna";
                                     break;
                                 case "P":
-                                    xf.code.translation[0].qualifier[1].value.code = "ESP";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Pronto Soccorso";
+                                    cda.code.translation[0].qualifier[1].value.code = "ESP";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Pronto Soccorso";
                                     break;
                                 case "0":
-                                    xf.code.translation[0].qualifier[1].value.code = "EF0";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Erogazione convenzionata";
+                                    cda.code.translation[0].qualifier[1].value.code = "EF0";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Erogazione convenzionata";
                                     break;
                                 case "C":
-                                    xf.code.translation[0].qualifier[1].value.code = "EFC";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Distribuzione per conto";
+                                    cda.code.translation[0].qualifier[1].value.code = "EFC";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Distribuzione per conto";
                                     break;
                                 case "1":
-                                    xf.code.translation[0].qualifier[1].value.code = "EFD";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Distribuzione diretta";
+                                    cda.code.translation[0].qualifier[1].value.code = "EFD";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Distribuzione diretta";
                                     break;
                                 case "2":
-                                    xf.code.translation[0].qualifier[1].value.code = "EFA";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Assistenza integrativa domiciliare";
+                                    cda.code.translation[0].qualifier[1].value.code = "EFA";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Assistenza integrativa domiciliare";
                                     break;
                                 case "I":
-                                    xf.code.translation[0].qualifier[1].value.code = "EFI";
-                                    xf.code.translation[0].qualifier[1].value.displayName = "Assistenza integrativa";
+                                    cda.code.translation[0].qualifier[1].value.code = "EFI";
+                                    cda.code.translation[0].qualifier[1].value.displayName = "Assistenza integrativa";
                                     break;
                                 default:
 
                                     break;
                             }
                         }
-                        xf.confidentialityCode = new CE();
-                        xf.confidentialityCode.code = "N";
-                        xf.confidentialityCode.codeSystem = "2.16.840.1.113883.5.25";
-                        xf.confidentialityCode.codeSystemName = "Confidentiality";
+                        cda.confidentialityCode = new CE();
+                        cda.confidentialityCode.code = "N";
+                        cda.confidentialityCode.codeSystem = "2.16.840.1.113883.5.25";
+                        cda.confidentialityCode.codeSystemName = "Confidentiality";
                         // Greater protection raises the confidentiality code from N to V.
                         if ((!String.IsNullOrEmpty(MaggioreTutela)) && (MaggioreTutela.Equals("1")))
                         {
-                            xf.confidentialityCode.code = "V";
+                            cda.confidentialityCode.code = "V";
                         }
-                        xf.languageCode = new CS();
-                        xf.languageCode.code = "ita-ITA";
+                        cda.languageCode = new CS();
+                        cda.languageCode.code = "ita-ITA";
 
-                        xf.setId = new II();
-                        xf.setId.root = "2.16.840.1.113883.2.9.4.3.4";
-                        xf.setId.extension = TmpIdDocumento;
-                        xf.setId.assigningAuthorityName = "Regione Puglia";
+                        cda.setId = new II();
+                        cda.setId.root = "2.16.840.1.113883.2.9.4.3.4";
+                        cda.setId.extension = TmpIdDocumento;
+                        cda.setId.assigningAuthorityName = "Regione Puglia";
 
-                        xf.versionNumber = new INT();
-                        xf.versionNumber.value = "1";
+                        cda.versionNumber = new INT();
+                        cda.versionNumber.value = "1";
 
-                        xf.recordTarget = new POCD_MT000040RecordTarget[1];
-                        xf.recordTarget[0] = new POCD_MT000040RecordTarget();
-                        xf.recordTarget[0].typeCode = null;
-                        xf.recordTarget[0].contextControlCode = null;
+                        cda.recordTarget = new POCD_MT000040RecordTarget[1];
+                        cda.recordTarget[0] = new POCD_MT000040RecordTarget();
+                        cda.recordTarget[0].typeCode = null;
+                        cda.recordTarget[0].contextControlCode = null;
 
-                        xf.recordTarget[0].patientRole = new POCD_MT000040PatientRole();
-                        xf.recordTarget[0].patientRole.classCode = null;
+                        cda.recordTarget[0].patientRole = new POCD_MT000040PatientRole();
+                        cda.recordTarget[0].patientRole.classCode = null;
 
-                        xf.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
-                        xf.recordTarget[0].patientRole.patient.classCode = null;
-                        xf.recordTarget[0].patientRole.patient.determinerCode = null;
+                        cda.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
+                        cda.recordTarget[0].patientRole.patient.classCode = null;
+                        cda.recordTarget[0].patientRole.patient.determinerCode = null;
 
-                        xf.recordTarget[0].patientRole.id = new II[1];
-                        xf.recordTarget[0].patientRole.id[0] = new II();
+                        cda.recordTarget[0].patientRole.id = new II[1];
+                        cda.recordTarget[0].patientRole.id[0] = new II();
 
                         // When data is masked, the address carries nullFlavor MSK with four empty
                         // parts: country, city, postal code, street. No real address is ever
                         // written in this method.
                         if (OscuramDati != null && OscuramDati.Equals("1"))
                         {
-                            xf.recordTarget[0].patientRole.addr = new AD[1];
-                            xf.recordTarget[0].patientRole.addr[0] = new AD();
-                            xf.recordTarget[0].patientRole.addr[0].nullFlavor = "MSK";
+                            cda.recordTarget[0].patientRole.addr = new AD[1];
+                            cda.recordTarget[0].patientRole.addr[0] = new AD();
+                            cda.recordTarget[0].patientRole.addr[0].nullFlavor = "MSK";
 
                             adxpcountry ct = new adxpcountry();
                             ct.Text = new String[1];
@@ -462,17 +462,17 @@ namespace SelroRio {
                             ca.Text = new String[1];
                             ca.Text[0] = "";
 
-                            xf.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
-                            xf.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
-                            xf.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
-                            xf.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
-                            xf.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
+                            cda.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
                             // These assignments replace the placeholder objects created just
                             // above. Only the typed address parts end up in the array.
-                            xf.recordTarget[0].patientRole.addr[0].Items[0] = ct;
-                            xf.recordTarget[0].patientRole.addr[0].Items[1] = cy;
-                            xf.recordTarget[0].patientRole.addr[0].Items[2] = cd;
-                            xf.recordTarget[0].patientRole.addr[0].Items[3] = ca;
+                            cda.recordTarget[0].patientRole.addr[0].Items[0] = ct;
+                            cda.recordTarget[0].patientRole.addr[0].Items[1] = cy;
+                            cda.recordTarget[0].patientRole.addr[0].Items[2] = cd;
+                            cda.recordTarget[0].patientRole.addr[0].Items[3] = ca;
 
                         }
 
@@ -482,11 +482,11 @@ namespace SelroRio {
                         // the first matching branch applies.
                         if (!String.IsNullOrEmpty(StatoEstero) && !StatoEstero.Equals("") && !String.IsNullOrEmpty(NumIdentTess) && !NumIdentTess.Equals(""))
                         {
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.1";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
                             // Foreign identifiers are written as state code, a dot, then the
                             // number, for example "DE" and "123" give "DE.123".
-                            xf.recordTarget[0].patientRole.id[0].extension = StatoEstero + "." + NumIdentTess;
+                            cda.recordTarget[0].patientRole.id[0].extension = StatoEstero + "." + NumIdentTess;
                             // In every branch except STP, a masked name replaces the patient.
                             // Without masking, the patient stays the empty one created above, with
                             // no name.
@@ -508,14 +508,14 @@ namespace SelroRio {
                                 es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
                         else if (!String.IsNullOrEmpty(StatoEstero) && !StatoEstero.Equals("") && !String.IsNullOrEmpty(NumIdentPers) && !NumIdentPers.Equals(""))
                         {
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.3";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
-                            xf.recordTarget[0].patientRole.id[0].extension = StatoEstero + "." + NumIdentPers;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.3";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
+                            cda.recordTarget[0].patientRole.id[0].extension = StatoEstero + "." + NumIdentPers;
                             if (OscuramDati != null && OscuramDati.Equals("1"))
                             {
                                 POCD_MT000040Patient pt = new POCD_MT000040Patient();
@@ -534,14 +534,14 @@ namespace SelroRio {
                                 es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
                         else if (CfAssistito != null && CfAssistito.Length >= 3 && CfAssistito.Substring(0,3).Equals("STP"))
                         {
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "Regione Puglia";
-                            xf.recordTarget[0].patientRole.id[0].extension = CfAssistito;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "Regione Puglia";
+                            cda.recordTarget[0].patientRole.id[0].extension = CfAssistito;
                             // Name and surname are read only for STP patients, and a name is
                             // written only when both are present.
                             String Nome = iniFileInput.IniReadWithoutSections("Nome");
@@ -588,15 +588,15 @@ namespace SelroRio {
 
 
 
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
 
                         else if (!String.IsNullOrEmpty(NumTessSasn) && !NumTessSasn.Equals(""))
                         {
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.1.20";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
-                            xf.recordTarget[0].patientRole.id[0].extension = NumTessSasn;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.1.20";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
+                            cda.recordTarget[0].patientRole.id[0].extension = NumTessSasn;
                             if (OscuramDati != null && OscuramDati.Equals("1"))
                             {
                                 POCD_MT000040Patient pt = new POCD_MT000040Patient();
@@ -615,14 +615,14 @@ namespace SelroRio {
                                 es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
                         else if (!String.IsNullOrEmpty(CodiceAss) && !CodiceAss.Equals(""))
                         {
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
-                            xf.recordTarget[0].patientRole.id[0].extension = CodiceAss;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
+                            cda.recordTarget[0].patientRole.id[0].extension = CodiceAss;
                             if (OscuramDati != null && OscuramDati.Equals("1"))
                             {
                                 POCD_MT000040Patient pt = new POCD_MT000040Patient();
@@ -641,15 +641,15 @@ namespace SelroRio {
                                 es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
                         else
                         {
                             // The fallback uses the fiscal code as given, even when it is empty.
-                            xf.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
-                            xf.recordTarget[0].patientRole.id[0].assigningAuthorityName = "MEF";
-                            xf.recordTarget[0].patientRole.id[0].extension = CfAssistito;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "MEF";
+                            cda.recordTarget[0].patientRole.id[0].extension = CfAssistito;
                             if (OscuramDati != null && OscuramDati.Equals("1"))
                             {
                                 POCD_MT000040Patient pt = new POCD_MT000040Patient();
@@ -668,38 +668,38 @@ namespace SelroRio {
                                 es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
-                                xf.recordTarget[0].patientRole.patient = pt;
+                                cda.recordTarget[0].patientRole.patient = pt;
                             }
                         }
 
                         // The author time matches the document time, so both carry the shipping
                         // timestamp.
-                        xf.author = new POCD_MT000040Author[1];
-                        xf.author[0] = new POCD_MT000040Author();
-                        xf.author[0].typeCode = null;
-                        xf.author[0].contextControlCode = null;
+                        cda.author = new POCD_MT000040Author[1];
+                        cda.author[0] = new POCD_MT000040Author();
+                        cda.author[0].typeCode = null;
+                        cda.author[0].contextControlCode = null;
 
-                        xf.author[0].time = new TS();
-                        xf.author[0].time.value = TmpDataSpedizione2;
+                        cda.author[0].time = new TS();
+                        cda.author[0].time.value = TmpDataSpedizione2;
 
-                        xf.author[0].assignedAuthor = new POCD_MT000040AssignedAuthor();
-                        xf.author[0].assignedAuthor.classCode = null;
+                        cda.author[0].assignedAuthor = new POCD_MT000040AssignedAuthor();
+                        cda.author[0].assignedAuthor.classCode = null;
 
-                        xf.author[0].assignedAuthor.id = new II[2];
-                        xf.author[0].assignedAuthor.id[0] = new II();
-                        xf.author[0].assignedAuthor.id[1] = new II();
+                        cda.author[0].assignedAuthor.id = new II[2];
+                        cda.author[0].assignedAuthor.id[0] = new II();
+                        cda.author[0].assignedAuthor.id[1] = new II();
 
-                        xf.author[0].assignedAuthor.id[0].assigningAuthorityName = "MEF";
-                        xf.author[0].assignedAuthor.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                        cda.author[0].assignedAuthor.id[0].assigningAuthorityName = "MEF";
+                        cda.author[0].assignedAuthor.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
                         // Author and legal authenticator both use the operator's fiscal code. They
                         // share the same person object, so a change to ps shows in both places.
-                        xf.author[0].assignedAuthor.id[0].extension = _dO.codiceFiscale;
+                        cda.author[0].assignedAuthor.id[0].extension = _dO.codiceFiscale;
 
-                        xf.author[0].assignedAuthor.id[1].assigningAuthorityName = "Regione Puglia";
-                        xf.author[0].assignedAuthor.id[1].root = "2.16.840.1.113883.2.9.2.160.4.2";
+                        cda.author[0].assignedAuthor.id[1].assigningAuthorityName = "Regione Puglia";
+                        cda.author[0].assignedAuthor.id[1].root = "2.16.840.1.113883.2.9.2.160.4.2";
                         // This is the facility code assigned to the operator's structure code
                         // earlier in this method.
-                        xf.author[0].assignedAuthor.id[1].extension = _dO.codStruttura;
+                        cda.author[0].assignedAuthor.id[1].extension = _dO.codStruttura;
 
                         POCD_MT000040Person ps = new POCD_MT000040Person();
                         ps.classCode = null;
@@ -718,88 +718,88 @@ namespace SelroRio {
                         enx[1] = new ENXP();
                         enx[1] = enf;
                         ps.name[0].Items = enx;
-                        xf.author[0].assignedAuthor.Item = ps;
-                        xf.author[0].assignedAuthor.representedOrganization = new POCD_MT000040Organization();
-                        xf.author[0].assignedAuthor.representedOrganization.classCode = null;
-                        xf.author[0].assignedAuthor.representedOrganization.determinerCode = null;
-                        xf.author[0].assignedAuthor.representedOrganization.id = new II[1];
-                        xf.author[0].assignedAuthor.representedOrganization.id[0] = new II();
-                        xf.author[0].assignedAuthor.representedOrganization.id[0].extension = CodiceSsaErogatore;
-                        xf.author[0].assignedAuthor.representedOrganization.id[0].root = "2.16.840.1.113883.2.9.2.160.4.2.1";
+                        cda.author[0].assignedAuthor.Item = ps;
+                        cda.author[0].assignedAuthor.representedOrganization = new POCD_MT000040Organization();
+                        cda.author[0].assignedAuthor.representedOrganization.classCode = null;
+                        cda.author[0].assignedAuthor.representedOrganization.determinerCode = null;
+                        cda.author[0].assignedAuthor.representedOrganization.id = new II[1];
+                        cda.author[0].assignedAuthor.representedOrganization.id[0] = new II();
+                        cda.author[0].assignedAuthor.representedOrganization.id[0].extension = CodiceSsaErogatore;
+                        cda.author[0].assignedAuthor.representedOrganization.id[0].root = "2.16.840.1.113883.2.9.2.160.4.2.1";
 
 
-                        xf.custodian = new POCD_MT000040Custodian();
-                        xf.custodian.typeCode = null;
-                        xf.custodian.assignedCustodian = new POCD_MT000040AssignedCustodian();
-                        xf.custodian.assignedCustodian.classCode = null;
-                        xf.custodian.assignedCustodian.representedCustodianOrganization = new POCD_MT000040CustodianOrganization();
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.classCode = null;
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.determinerCode = null;
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.id = new II[1];
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.id[0] = new II();
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.id[0].extension = CodiceSsaErogatore;
-                        xf.custodian.assignedCustodian.representedCustodianOrganization.id[0].root = "2.16.840.1.113883.2.9.2";
+                        cda.custodian = new POCD_MT000040Custodian();
+                        cda.custodian.typeCode = null;
+                        cda.custodian.assignedCustodian = new POCD_MT000040AssignedCustodian();
+                        cda.custodian.assignedCustodian.classCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization = new POCD_MT000040CustodianOrganization();
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.classCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.determinerCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id = new II[1];
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0] = new II();
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0].extension = CodiceSsaErogatore;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0].root = "2.16.840.1.113883.2.9.2";
 
 
-                        xf.legalAuthenticator = new POCD_MT000040LegalAuthenticator();
-                        xf.legalAuthenticator.typeCode = null;
-                        xf.legalAuthenticator.contextControlCode = null;
-                        xf.legalAuthenticator.time = new TS();
-                        xf.legalAuthenticator.time.value = TmpDataSpedizione2;
-                        xf.legalAuthenticator.signatureCode = new CS();
+                        cda.legalAuthenticator = new POCD_MT000040LegalAuthenticator();
+                        cda.legalAuthenticator.typeCode = null;
+                        cda.legalAuthenticator.contextControlCode = null;
+                        cda.legalAuthenticator.time = new TS();
+                        cda.legalAuthenticator.time.value = TmpDataSpedizione2;
+                        cda.legalAuthenticator.signatureCode = new CS();
                         // Signature code S marks the document as signed. The actual signature is
                         // applied to the serialised file after it is built.
-                        xf.legalAuthenticator.signatureCode.code = "S";
+                        cda.legalAuthenticator.signatureCode.code = "S";
 
  
-                        xf.legalAuthenticator.assignedEntity = new POCD_MT000040AssignedEntity();
-                        xf.legalAuthenticator.assignedEntity.classCode = null;
-                        xf.legalAuthenticator.assignedEntity.id = new II[1];
-                        xf.legalAuthenticator.assignedEntity.id[0] = new II();
-                        xf.legalAuthenticator.assignedEntity.id[0].assigningAuthorityName = "MEF";
-                        xf.legalAuthenticator.assignedEntity.id[0].extension = _dO.codiceFiscale;
-                        xf.legalAuthenticator.assignedEntity.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
-                        xf.legalAuthenticator.assignedEntity.assignedPerson = ps;
+                        cda.legalAuthenticator.assignedEntity = new POCD_MT000040AssignedEntity();
+                        cda.legalAuthenticator.assignedEntity.classCode = null;
+                        cda.legalAuthenticator.assignedEntity.id = new II[1];
+                        cda.legalAuthenticator.assignedEntity.id[0] = new II();
+                        cda.legalAuthenticator.assignedEntity.id[0].assigningAuthorityName = "MEF";
+                        cda.legalAuthenticator.assignedEntity.id[0].extension = _dO.codiceFiscale;
+                        cda.legalAuthenticator.assignedEntity.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                        cda.legalAuthenticator.assignedEntity.assignedPerson = ps;
 
 
-                        xf.participant = new POCD_MT000040Participant1[1];
-                        xf.participant[0] = new POCD_MT000040Participant1();
-                        xf.participant[0].contextControlCode = null;
-                        xf.participant[0].typeCode = "IND";
-                        xf.participant[0].associatedEntity = new POCD_MT000040AssociatedEntity();
-                        xf.participant[0].associatedEntity.classCode = "GUAR";
-                        xf.participant[0].associatedEntity.scopingOrganization = new POCD_MT000040Organization();
-                        xf.participant[0].associatedEntity.scopingOrganization.classCode = null;
-                        xf.participant[0].associatedEntity.scopingOrganization.determinerCode = null;
-                        xf.participant[0].associatedEntity.scopingOrganization.id = new II[1];
-                        xf.participant[0].associatedEntity.scopingOrganization.id[0] = new II();
-                        xf.participant[0].associatedEntity.scopingOrganization.id[0].assigningAuthorityName = "SSN-MIN SALUTE-500001";
-                        xf.participant[0].associatedEntity.scopingOrganization.id[0].displayable = true;
-                        xf.participant[0].associatedEntity.scopingOrganization.id[0].root = "2.16.840.1.113883.2.9.4.1.1";
+                        cda.participant = new POCD_MT000040Participant1[1];
+                        cda.participant[0] = new POCD_MT000040Participant1();
+                        cda.participant[0].contextControlCode = null;
+                        cda.participant[0].typeCode = "IND";
+                        cda.participant[0].associatedEntity = new POCD_MT000040AssociatedEntity();
+                        cda.participant[0].associatedEntity.classCode = "GUAR";
+                        cda.participant[0].associatedEntity.scopingOrganization = new POCD_MT000040Organization();
+                        cda.participant[0].associatedEntity.scopingOrganization.classCode = null;
+                        cda.participant[0].associatedEntity.scopingOrganization.determinerCode = null;
+                        cda.participant[0].associatedEntity.scopingOrganization.id = new II[1];
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0] = new II();
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].assigningAuthorityName = "SSN-MIN SALUTE-500001";
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].displayable = true;
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].root = "2.16.840.1.113883.2.9.4.1.1";
                         // The guarantor id is region code followed by local health unit code, with
                         // no separator. For example "160" and "114" give "160114".
-                        xf.participant[0].associatedEntity.scopingOrganization.id[0].extension = CodRegionaleAssistito + AslAssistito;
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].extension = CodRegionaleAssistito + AslAssistito;
 
-                        xf.inFulfillmentOf = new POCD_MT000040InFulfillmentOf[1];
-                        xf.inFulfillmentOf[0] = new POCD_MT000040InFulfillmentOf();
-                        xf.inFulfillmentOf[0].order = new POCD_MT000040Order();
-                        xf.inFulfillmentOf[0].order.moodCode = null;
-                        xf.inFulfillmentOf[0].order.classCode = "ACT";
-                        xf.inFulfillmentOf[0].order.id = new II[1];
-                        xf.inFulfillmentOf[0].order.id[0] = new II();
-                        xf.inFulfillmentOf[0].order.id[0].assigningAuthorityName = "Regione Puglia";
-                        xf.inFulfillmentOf[0].order.id[0].root = "2.16.840.1.113883.2.9.4.3.6";
+                        cda.inFulfillmentOf = new POCD_MT000040InFulfillmentOf[1];
+                        cda.inFulfillmentOf[0] = new POCD_MT000040InFulfillmentOf();
+                        cda.inFulfillmentOf[0].order = new POCD_MT000040Order();
+                        cda.inFulfillmentOf[0].order.moodCode = null;
+                        cda.inFulfillmentOf[0].order.classCode = "ACT";
+                        cda.inFulfillmentOf[0].order.id = new II[1];
+                        cda.inFulfillmentOf[0].order.id[0] = new II();
+                        cda.inFulfillmentOf[0].order.id[0].assigningAuthorityName = "Regione Puglia";
+                        cda.inFulfillmentOf[0].order.id[0].root = "2.16.840.1.113883.2.9.4.3.6";
                         // Links the document to the prescription number it fulfils.
-                        xf.inFulfillmentOf[0].order.id[0].extension = Nre;
+                        cda.inFulfillmentOf[0].order.id[0].extension = Nre;
 
-                        POCD_MT000040StructuredBody ps1 = new POCD_MT000040StructuredBody();
-                        ps1.classCode = "DOCBODY";
-                        ps1.moodCode = "EVN";
+                        POCD_MT000040StructuredBody structuredBody = new POCD_MT000040StructuredBody();
+                        structuredBody.classCode = "DOCBODY";
+                        structuredBody.moodCode = "EVN";
                         // Four body sections are reserved for exemptions, services, ticket and one
                         // more slot, plus one more when the income flag is 1.
                         int dim = 0;
 
-                        if (isFarmaceutica)
+                        if (isSpecialistica)
                         {
                             dim = 4;
                             if (Reddito.Equals("1.00")) dim = dim + 1;
@@ -809,7 +809,7 @@ namespace SelroRio {
                             dim = 1;
                         }
 
-                        ps1.component = new POCD_MT000040Component3[dim];
+                        structuredBody.component = new POCD_MT000040Component3[dim];
                         int index = 0;
                         // The item count comes from CodProdPrest. Every other multi-value array
                         // read at index i must have at least this many entries, or indexing throws
@@ -817,24 +817,24 @@ namespace SelroRio {
                         int number = CodProdPrest.Count();
                         //esenzioni
 
-                        POCD_MT000040Component3 ps2 = new POCD_MT000040Component3();
-                        ps2.section = new POCD_MT000040Section();
-                        ps2.section.ID = "ESENZIONI";
-                        ps2.section.code = new CE();
-                        ps2.section.code.code = "ESENZIONI-001";
-                        ps2.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
-                        ps2.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
-                        ps2.section.code.codeSystemVersion = "1";
-                        ps2.section.code.displayName = "Esenzioni";
+                        POCD_MT000040Component3 sezioneEsenzioni = new POCD_MT000040Component3();
+                        sezioneEsenzioni.section = new POCD_MT000040Section();
+                        sezioneEsenzioni.section.ID = "ESENZIONI";
+                        sezioneEsenzioni.section.code = new CE();
+                        sezioneEsenzioni.section.code.code = "ESENZIONI-001";
+                        sezioneEsenzioni.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
+                        sezioneEsenzioni.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
+                        sezioneEsenzioni.section.code.codeSystemVersion = "1";
+                        sezioneEsenzioni.section.code.displayName = "Esenzioni";
 
-                        ps2.section.text = new StrucDocText();
-                        ps2.section.text.Text = new string[1];
+                        sezioneEsenzioni.section.text = new StrucDocText();
+                        sezioneEsenzioni.section.text.Text = new string[1];
                         // The exemption text is inserted raw. After serialisation it is escaped,
                         // and then unescaped again before loading, so markup in the description
                         // becomes real XML.
-                        ps2.section.text.Text[0] = "<content ID=\"a0\">" + DescEsenzione + "</content>";
-                        ps2.section.entry = new POCD_MT000040Entry[1];
-                        ps2.section.entry[0] = new POCD_MT000040Entry();
+                        sezioneEsenzioni.section.text.Text[0] = "<content ID=\"a0\">" + DescEsenzione + "</content>";
+                        sezioneEsenzioni.section.entry = new POCD_MT000040Entry[1];
+                        sezioneEsenzioni.section.entry[0] = new POCD_MT000040Entry();
                         POCD_MT000040Act pa = new POCD_MT000040Act();
                         pa.classCode = x_ActClassDocumentEntryAct.ACT;
                         pa.moodCode = x_DocumentActMood.EVN;
@@ -848,51 +848,51 @@ namespace SelroRio {
                         // Reference "a0" points at the content element in this section's text.
                         // Service items use "a1" upward, so the ids never collide.
                         pa.code.originalText.reference.value = "a0";
-                        ps2.section.entry[0].Item = pa;
+                        sezioneEsenzioni.section.entry[0].Item = pa;
 
 
-                        ps1.component[index] = ps2;
+                        structuredBody.component[index] = sezioneEsenzioni;
                         index++;
 
 
                         //fine esenzioni
 
                         //prestazioni
-                        POCD_MT000040Component3 ps3 = new POCD_MT000040Component3();
-                        ps3.section = new POCD_MT000040Section();
-                        if (isFarmaceutica)
+                        POCD_MT000040Component3 sezionePrestazioni = new POCD_MT000040Component3();
+                        sezionePrestazioni.section = new POCD_MT000040Section();
+                        if (isSpecialistica)
                         {
-                            ps3.section.ID = "EROGAZIONE_SPECIALISTICA";
-                            ps3.section.classCode=null;
-                            ps3.section.moodCode=null;
-                            ps3.section.code = new CE();
-                            ps3.section.code.code = "EROGAZIONE_PRESCRIZIONE-001";
-                            ps3.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
-                            ps3.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
-                            ps3.section.code.codeSystemVersion = "1";
+                            sezionePrestazioni.section.ID = "EROGAZIONE_SPECIALISTICA";
+                            sezionePrestazioni.section.classCode=null;
+                            sezionePrestazioni.section.moodCode=null;
+                            sezionePrestazioni.section.code = new CE();
+                            sezionePrestazioni.section.code.code = "EROGAZIONE_PRESCRIZIONE-001";
+                            sezionePrestazioni.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
+                            sezionePrestazioni.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
+                            sezionePrestazioni.section.code.codeSystemVersion = "1";
 
                         }
                         else
                         {
-                            ps3.section.ID = "EROGAZIONE_FARMACEUTICA";
-                            ps3.section.classCode = "DOCSECT";
-                            ps3.section.moodCode = "ENV";
-                            ps3.section.code = new CE();
-                            ps3.section.code.code = " 29304-3";
-                            ps3.section.code.codeSystem = "2.16.840.1.113883.6.1";
-                            ps3.section.code.codeSystemName = "LOINC";
-                            ps3.section.code.codeSystemVersion = "2.19";
+                            sezionePrestazioni.section.ID = "EROGAZIONE_FARMACEUTICA";
+                            sezionePrestazioni.section.classCode = "DOCSECT";
+                            sezionePrestazioni.section.moodCode = "ENV";
+                            sezionePrestazioni.section.code = new CE();
+                            sezionePrestazioni.section.code.code = " 29304-3";
+                            sezionePrestazioni.section.code.codeSystem = "2.16.840.1.113883.6.1";
+                            sezionePrestazioni.section.code.codeSystemName = "LOINC";
+                            sezionePrestazioni.section.code.codeSystemVersion = "2.19";
 
                         }
-                        ps3.section.text = new StrucDocText();
-                        ps3.section.text.mediaType = null;
-                        ps3.section.text.Items = new StrucDocList[1];
+                        sezionePrestazioni.section.text = new StrucDocText();
+                        sezionePrestazioni.section.text.mediaType = null;
+                        sezionePrestazioni.section.text.Items = new StrucDocList[1];
                         StrucDocList s = new StrucDocList();
                         s = new StrucDocList();
                         s.ID = "EROG";
                         s.caption = new StrucDocCaption();
                         s.caption.Text = new string[1];
-                        if (isFarmaceutica)
+                        if (isSpecialistica)
                         {
                             s.caption.Text[0] = "Prestazioni Erogate:";
                         }
@@ -912,11 +912,11 @@ namespace SelroRio {
                             ((StrucDocContent)s.item[i].Items[0]).Text = new String[1];
                             ((StrucDocContent)s.item[i].Items[0]).Text[0] = DescrProdPrestErog[i];
                         }
-                        ps3.section.text.Items[0] = s;
+                        sezionePrestazioni.section.text.Items[0] = s;
                         // One entry per item. Every slot is filled by the loop in whichever branch
                         // runs.
-                        POCD_MT000040Entry[] ps5 = new POCD_MT000040Entry[number];
-                        if (isFarmaceutica)
+                        POCD_MT000040Entry[] entryPrestazioni = new POCD_MT000040Entry[number];
+                        if (isSpecialistica)
                         {
                             for (int i = 0; i < number; i++)
                             {
@@ -1166,9 +1166,9 @@ namespace SelroRio {
                                     per3.Item = pc;
                                     pm.entryRelationship[v] = per3;
                                 }
-                                ps5[i] = new POCD_MT000040Entry();
-                                ps5[i].Item = new POCD_MT000040Observation();
-                                ps5[i].Item = pm;
+                                entryPrestazioni[i] = new POCD_MT000040Entry();
+                                entryPrestazioni[i].Item = new POCD_MT000040Observation();
+                                entryPrestazioni[i].Item = pm;
                             }
                             // The deferred prescription details are sent only in isDiff mode.
                             // Otherwise null is passed to the service.
@@ -1451,9 +1451,9 @@ namespace SelroRio {
                                 }
 
                                 pm.entryRelationship[z] = entryRelationships[0];
-                                ps5[i] = new POCD_MT000040Entry();
-                                ps5[i].Item = new POCD_MT000040Supply();
-                                ps5[i].Item = pm;
+                                entryPrestazioni[i] = new POCD_MT000040Entry();
+                                entryPrestazioni[i].Item = new POCD_MT000040Supply();
+                                entryPrestazioni[i].Item = pm;
                             }
 
                         }
@@ -1461,39 +1461,39 @@ namespace SelroRio {
 
                         // Every item entry goes into the services section, which always takes the
                         // second component slot.
-                        ps3.section.entry = ps5;
-                        ps1.component[index] = ps3;
+                        sezionePrestazioni.section.entry = entryPrestazioni;
+                        structuredBody.component[index] = sezionePrestazioni;
                         index++;
                         //fine prestazioni
 
 
-                        if (isFarmaceutica)
+                        if (isSpecialistica)
                         {
 
                             //inizio ticket
-                            POCD_MT000040Component3 ps4 = new POCD_MT000040Component3();
-                            ps4.section = new POCD_MT000040Section();
-                            ps4.section.ID = "TICKET";
-                            ps4.section.code = new CE();
-                            ps4.section.code.code = "ADM_TICKET-001";
-                            ps4.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
-                            ps4.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
-                            ps4.section.code.codeSystemVersion = "1";
-                            ps4.section.code.displayName = "Dati Amministrativi: ticket";
-                            ps4.section.text = new StrucDocText();
-                            ps4.section.text.Text = new string[1];
+                            POCD_MT000040Component3 sezioneTicket = new POCD_MT000040Component3();
+                            sezioneTicket.section = new POCD_MT000040Section();
+                            sezioneTicket.section.ID = "TICKET";
+                            sezioneTicket.section.code = new CE();
+                            sezioneTicket.section.code.code = "ADM_TICKET-001";
+                            sezioneTicket.section.code.codeSystem = "2.16.840.1.113883.2.9.10.2.1.1";
+                            sezioneTicket.section.code.codeSystemName = "ITCDA_SECTION_TYPE";
+                            sezioneTicket.section.code.codeSystemVersion = "1";
+                            sezioneTicket.section.code.displayName = "Dati Amministrativi: ticket";
+                            sezioneTicket.section.text = new StrucDocText();
+                            sezioneTicket.section.text.Text = new string[1];
                             // The ticket text shows the formatted ticket amount.
-                            ps4.section.text.Text[0] = "Ticket Pagato: " + (Ticket.Equals("0") ? "null" : Ticket);
+                            sezioneTicket.section.text.Text[0] = "Ticket Pagato: " + (Ticket.Equals("0") ? "null" : Ticket);
                             String[] importi = { "1.1", "1.2" };
                             // With the flag fixed to true, the codes are always "2.1" and "2.2",
                             // giving two payment entries.
-                            if (isFarmaceutica) importi = new String[2] { "2.1", "2.2" };
-                            ps4.section.entry = new POCD_MT000040Entry[importi.Length];
+                            if (isSpecialistica) importi = new String[2] { "2.1", "2.2" };
+                            sezioneTicket.section.entry = new POCD_MT000040Entry[importi.Length];
                             int t = 0;
                             foreach (String imp in importi)
                             {
 
-                                ps4.section.entry[t] = new POCD_MT000040Entry();
+                                sezioneTicket.section.entry[t] = new POCD_MT000040Entry();
                                 POCD_MT000040FinancialTransaction_ext pf = new POCD_MT000040FinancialTransaction_ext();
                                 pf.classCode = ActClassSupply.XACT;
                                 pf.moodCode = x_DocumentSubstanceMood.EVN;
@@ -1522,16 +1522,16 @@ namespace SelroRio {
                                 // Code "2.1" carries the fixed quota and the other code carries
                                 // the deductible, both as two-decimal dot strings in EUR.
                                 pf.amt.value = imp == "2.1" ? QuotaFissa : Franchigia;
-                                ps4.section.entry[t].Item = pf;
+                                sezioneTicket.section.entry[t].Item = pf;
                                 t++;
                             }
-                            ps1.component[index] = ps4;
+                            structuredBody.component[index] = sezioneTicket;
                             index++;
                         }
                         //fine ticket
 
 
-                        if (isFarmaceutica)
+                        if (isSpecialistica)
                         {
                             // The income annotation is added when the formatted income value
                             // equals "1.00".
@@ -1539,25 +1539,25 @@ namespace SelroRio {
                             {
                                 //annotazione esenzione per reddito
 
-                                POCD_MT000040Component3 ps6 = new POCD_MT000040Component3();
-                                ps6.section = new POCD_MT000040Section();
-                                ps6.section.ID = "REDDITO";
-                                ps6.section.code = new CE();
-                                ps6.section.code.code = "48767-8";
-                                ps6.section.code.codeSystem = "2.16.840.1.113883.6.1";
-                                ps6.section.code.codeSystemName = "LOINC";
-                                ps6.section.code.codeSystemVersion = "2.19";
-                                ps6.section.code.displayName = "Annotation Comment";
-                                ps6.section.title = new ST();
-                                ps6.section.text = new StrucDocText();
+                                POCD_MT000040Component3 sezioneReddito = new POCD_MT000040Component3();
+                                sezioneReddito.section = new POCD_MT000040Section();
+                                sezioneReddito.section.ID = "REDDITO";
+                                sezioneReddito.section.code = new CE();
+                                sezioneReddito.section.code.code = "48767-8";
+                                sezioneReddito.section.code.codeSystem = "2.16.840.1.113883.6.1";
+                                sezioneReddito.section.code.codeSystemName = "LOINC";
+                                sezioneReddito.section.code.codeSystemVersion = "2.19";
+                                sezioneReddito.section.code.displayName = "Annotation Comment";
+                                sezioneReddito.section.title = new ST();
+                                sezioneReddito.section.text = new StrucDocText();
                                 StrucDocText sd = new StrucDocText();
                                 sd.Items = new StrucDocContent[1];
                                 sd.Items[0] = new StrucDocContent();
                                 ((StrucDocContent)sd.Items[0]).ID = "REDDITO_ANNOTAZIONE";
                                 ((StrucDocContent)sd.Items[0]).Text = new string[1];
                                 ((StrucDocContent)sd.Items[0]).Text[0] = "Autodichiarazione dell'assistito che lui è esente per reddito";
-                                ps6.section.text = sd;
-                                ps6.section.entry = new POCD_MT000040Entry[1];
+                                sezioneReddito.section.text = sd;
+                                sezioneReddito.section.entry = new POCD_MT000040Entry[1];
                                 POCD_MT000040Entry pt = new POCD_MT000040Entry();
                                 POCD_MT000040Act pt1 = new POCD_MT000040Act();
                                 pt1.classCode = x_ActClassDocumentEntryAct.ACT;
@@ -1575,44 +1575,44 @@ namespace SelroRio {
                                 pt2.Text[0] = "<reference value=\"#REDDITO_ANNOTAZIONE\"/>";
                                 pt1.text = pt2;
                                 pt.Item = pt1;
-                                ps6.section.entry[0] = pt;
-                                ps1.component[index] = ps6;
+                                sezioneReddito.section.entry[0] = pt;
+                                structuredBody.component[index] = sezioneReddito;
 
                             }
                         }
 
 
-                        xf.component = new POCD_MT000040Component2();
-                        xf.component.Item = ps1;
+                        cda.component = new POCD_MT000040Component2();
+                        cda.component.Item = structuredBody;
                     }
-                    StringWriter sw = new StringWriter();
+                    StringWriter stringWriter = new StringWriter();
 
                     // No XML declaration is written and character checking is off, so text that is
                     // not valid XML is written as is.
-                    XmlWriter xw1 = XmlWriter.Create(sw,new XmlWriterSettings { OmitXmlDeclaration = true,CheckCharacters=false});
-                    xs.Serialize(xw1, xf);
-                    XmlDocument xd = new XmlDocument();
+                    XmlWriter writer = XmlWriter.Create(stringWriter,new XmlWriterSettings { OmitXmlDeclaration = true,CheckCharacters=false});
+                    xmlSerializer.Serialize(writer, cda);
+                    XmlDocument xmlDocument = new XmlDocument();
                     // Unescaping the content and reference tags turns embedded markup in text
                     // fields into elements, while a literal "<" or ">" in input text stays text.
                     // The independentInd rewrite forces the value attribute into the element name
                     // text.
-                    xd.LoadXml(Regex.Replace(sw.ToString(), TAG_INCORPORATI, "<$1>").Replace("independentInd", "independentInd value=\"false\""));
+                    xmlDocument.LoadXml(Regex.Replace(stringWriter.ToString(), TAG_INCORPORATI, "<$1>").Replace("independentInd", "independentInd value=\"false\""));
                     // The document is saved to Temp.xml under the base path. Signing produces
                     // Temp.xml.p7m beside it, and the next line reads that file.
-                    xd.Save(Path.Combine(INIBasePath ?? "", "Temp.xml"));
+                    xmlDocument.Save(Path.Combine(INIBasePath ?? "", "Temp.xml"));
 
                     // The signing certificate is found by the same normalised client serial that
                     // was used for the channel.
                     SignP7M(GetCertificate(getX509ClientKey().Replace(" ", "").ToUpper()), Path.Combine(INIBasePath ?? "", "Temp.xml"));
                     // The service receives the signed PKCS#7 envelope as Base64, not the plain
                     // XML.
-                    var xml = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(INIBasePath ?? "", "Temp.xml.p7m")));
+                    string base64Erogazione = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(INIBasePath ?? "", "Temp.xml.p7m")));
                     
                     // An empty ticket id is sent as null. The obscured and save flags become
                     // booleans only from an exact "1".
-                    CVPService.registraErogazioneSpecResponse pm2 = client.setRegistraErogazioneSpec(getDatiOperatore(dO,CodiceSsaErogatore),
+                    CVPService.registraErogazioneSpecResponse resp = client.setRegistraErogazioneSpec(getDatiOperatore(dO,CodiceSsaErogatore),
                                                                                                     getDatiApplicativo(dA),
-                                                                                                    xml,
+                                                                                                    base64Erogazione,
                                                                                                     TipoOperazione,
                                                                                                     versione,
                                                                                                     (String.IsNullOrEmpty(idTicket) ? null : idTicket),
@@ -1633,13 +1633,13 @@ namespace SelroRio {
 
                     // Anomalies from the reply are recorded before the id, and their result
                     // decides the no-error marker.
-                    Boolean ib1 = reportAnomalie(pm2.elencoAnomalie, ini, flusso);
+                    Boolean isNextStep = reportAnomalie(resp.elencoAnomalie, ini, flusso);
 
                     // The prescription id returned by the service is stored as the authentication
                     // code in the output.
-                    ini.IniWriteValue(flusso.ToString(), "CodAutenticazione", pm2.idRicetta);
+                    ini.IniWriteValue(flusso.ToString(), "CodAutenticazione", resp.idRicetta);
 
-                    reportNoError(ib1, ini, flusso);
+                    reportNoError(isNextStep, ini, flusso);
 
                 }
                 catch (Exception e)

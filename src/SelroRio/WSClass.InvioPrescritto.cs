@@ -292,187 +292,187 @@ namespace SelroRio
                         validazione_sincrona = true;
                     }
 
-                    POCD_MT000040ClinicalDocument thisRpciass = new POCD_MT000040ClinicalDocument();
-                    thisRpciass.moodCode = null;
+                    POCD_MT000040ClinicalDocument cda = new POCD_MT000040ClinicalDocument();
+                    cda.moodCode = null;
 
-                    // thisRpciass was just constructed, so this block always runs.
-                    if (thisRpciass != null)
+                    // cda was just constructed, so this block always runs.
+                    if (cda != null)
                     {
                         //base
-                        thisRpciass.realmCode = new CS[1];
-                        thisRpciass.realmCode[0] = new CS();
-                        thisRpciass.realmCode[0].code = "IT";
-                        thisRpciass.typeId = new POCD_MT000040InfrastructureRoottypeId();
-                        thisRpciass.typeId.root = "2.16.840.1.113883.1.3";
-                        thisRpciass.typeId.extension = "POCD_MT000040";
-                        thisRpciass.templateId = new II[1];
-                        thisRpciass.templateId[0] = new II();
-                        thisRpciass.templateId[0].root = "2.16.840.1.113883.2.9.10.2.1";
-                        thisRpciass.templateId[0].extension = "ITPRF_PRESC_SPEC-001";
-                        thisRpciass.id = new II();
-                        thisRpciass.id.root = "2.16.840.1.113883.2.9.4.3.8";
-                        thisRpciass.id.assigningAuthorityName = "MEF";
-                        thisRpciass.id.extension = iup;
+                        cda.realmCode = new CS[1];
+                        cda.realmCode[0] = new CS();
+                        cda.realmCode[0].code = "IT";
+                        cda.typeId = new POCD_MT000040InfrastructureRoottypeId();
+                        cda.typeId.root = "2.16.840.1.113883.1.3";
+                        cda.typeId.extension = "POCD_MT000040";
+                        cda.templateId = new II[1];
+                        cda.templateId[0] = new II();
+                        cda.templateId[0].root = "2.16.840.1.113883.2.9.10.2.1";
+                        cda.templateId[0].extension = "ITPRF_PRESC_SPEC-001";
+                        cda.id = new II();
+                        cda.id.root = "2.16.840.1.113883.2.9.4.3.8";
+                        cda.id.assigningAuthorityName = "MEF";
+                        cda.id.extension = iup;
 
-                        thisRpciass.effectiveTime = new TS();
-                        thisRpciass.effectiveTime.value = dataRicezione_conv;
-                        thisRpciass.code = new CE();
+                        cda.effectiveTime = new TS();
+                        cda.effectiveTime.value = dataRicezione_conv;
+                        cda.code = new CE();
 
                         if (IndicazionePrescr != null && IndicazionePrescr.Equals("H"))
                         {
-                            thisRpciass.code.code = "57830-2";
-                            thisRpciass.code.displayName = "PRESCRIZIONE RICOVERO";
+                            cda.code.code = "57830-2";
+                            cda.code.displayName = "PRESCRIZIONE RICOVERO";
                         }
                         else
                         {
                             if (TipoPrescrizione != null && TipoPrescrizione.Equals("P"))
                             {
-                                thisRpciass.code.code = "57832-8";
-                                thisRpciass.code.displayName = "PRESCRIZIONE SPECIALISTICA";
+                                cda.code.code = "57832-8";
+                                cda.code.displayName = "PRESCRIZIONE SPECIALISTICA";
                             }
                             else
                             {
-                                thisRpciass.code.code = "57833-6";
-                                thisRpciass.code.displayName = "PRESCRIZIONE FARMACEUTICA";
+                                cda.code.code = "57833-6";
+                                cda.code.displayName = "PRESCRIZIONE FARMACEUTICA";
                             }
                         }
 
-                        thisRpciass.code.codeSystem = "2.16.840.1.113883.6.1";
-                        thisRpciass.code.codeSystemName = "LOINC";
-                        thisRpciass.code.codeSystemVersion = "2.19";
-                        thisRpciass.code.translation = new CD[2];
-                        thisRpciass.code.translation[0] = new CD();
-                        thisRpciass.code.translation[0].code = "3400";
-                        thisRpciass.code.translation[0].codeSystem = "2.16.840.1.113883.2.9.6.1.25";
-                        thisRpciass.code.translation[0].codeSystemName = "ITCDADOC_TYPECODE";
-                        thisRpciass.code.translation[0].codeSystemVersion = "1";
-                        thisRpciass.code.translation[0].displayName = "Prescrizione";
-                        thisRpciass.code.translation[0].qualifier = new CR[2];
-                        thisRpciass.code.translation[0].qualifier[0] = new CR();
-                        thisRpciass.code.translation[0].qualifier[0].value = new CD();
+                        cda.code.codeSystem = "2.16.840.1.113883.6.1";
+                        cda.code.codeSystemName = "LOINC";
+                        cda.code.codeSystemVersion = "2.19";
+                        cda.code.translation = new CD[2];
+                        cda.code.translation[0] = new CD();
+                        cda.code.translation[0].code = "3400";
+                        cda.code.translation[0].codeSystem = "2.16.840.1.113883.2.9.6.1.25";
+                        cda.code.translation[0].codeSystemName = "ITCDADOC_TYPECODE";
+                        cda.code.translation[0].codeSystemVersion = "1";
+                        cda.code.translation[0].displayName = "Prescrizione";
+                        cda.code.translation[0].qualifier = new CR[2];
+                        cda.code.translation[0].qualifier[0] = new CR();
+                        cda.code.translation[0].qualifier[0].value = new CD();
                         if (IndicazionePrescr != null && IndicazionePrescr.Equals("H"))
                         {
-                            thisRpciass.code.translation[0].qualifier[0].value.code = "3400-3";
-                            thisRpciass.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE RICOVERO";
+                            cda.code.translation[0].qualifier[0].value.code = "3400-3";
+                            cda.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE RICOVERO";
                         }
                         else
                         {
                             if (TipoPrescrizione != null && TipoPrescrizione.Equals("P"))
                             {
-                                thisRpciass.code.translation[0].qualifier[0].value.code = "3400-2";
-                                thisRpciass.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE SPECIALISTICA";
+                                cda.code.translation[0].qualifier[0].value.code = "3400-2";
+                                cda.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE SPECIALISTICA";
                             }
                             else
                             {
-                                thisRpciass.code.translation[0].qualifier[0].value.code = "3400-1";
-                                thisRpciass.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE FARMACEUTICA";
+                                cda.code.translation[0].qualifier[0].value.code = "3400-1";
+                                cda.code.translation[0].qualifier[0].value.displayName = "PRESCRIZIONE FARMACEUTICA";
                             }
                         }
-                        thisRpciass.code.translation[0].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.25";
-                        thisRpciass.code.translation[0].qualifier[0].value.codeSystemName = "ITCDADOC_TYPECODE";
-                        thisRpciass.code.translation[0].qualifier[0].value.codeSystemVersion = "1";
-                        thisRpciass.code.translation[1] = new CD();
+                        cda.code.translation[0].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.25";
+                        cda.code.translation[0].qualifier[0].value.codeSystemName = "ITCDADOC_TYPECODE";
+                        cda.code.translation[0].qualifier[0].value.codeSystemVersion = "1";
+                        cda.code.translation[1] = new CD();
 
                         // TipoRic NA, ND, NE or NX marks a SASN prescription. Every other value,
                         // including the default "IT", is SSN.
                         if (TipoRic != null && (TipoRic.Equals("NA") || TipoRic.Equals("ND") || TipoRic.Equals("NE") || TipoRic.Equals("NX")))
                         {
-                            thisRpciass.code.translation[1].code = "SASN";
-                            thisRpciass.code.translation[1].displayName = "RICETTA SASN";
+                            cda.code.translation[1].code = "SASN";
+                            cda.code.translation[1].displayName = "RICETTA SASN";
                         }
                         else
                         {
-                            thisRpciass.code.translation[1].code = "SSN";
-                            thisRpciass.code.translation[1].displayName = "RICETTA SSN";
+                            cda.code.translation[1].code = "SSN";
+                            cda.code.translation[1].displayName = "RICETTA SSN";
                         }
 
-                        thisRpciass.code.translation[1].codeSystem = "2.16.840.1.113883.2.9.6.1.45";
-                        thisRpciass.code.translation[1].codeSystemName = "ITCDADOC_TYPECODE";
-                        thisRpciass.code.translation[1].codeSystemVersion = null;
+                        cda.code.translation[1].codeSystem = "2.16.840.1.113883.2.9.6.1.45";
+                        cda.code.translation[1].codeSystemName = "ITCDADOC_TYPECODE";
+                        cda.code.translation[1].codeSystemVersion = null;
                         // The qualifier array has two slots. The second stays null unless TipoRic
                         // is non-empty.
-                        thisRpciass.code.translation[1].qualifier = new CR[2];
-                        thisRpciass.code.translation[1].qualifier[0] = new CR();
-                        thisRpciass.code.translation[1].qualifier[0].value = new CD();
+                        cda.code.translation[1].qualifier = new CR[2];
+                        cda.code.translation[1].qualifier[0] = new CR();
+                        cda.code.translation[1].qualifier[0].value = new CD();
 
                         // Prescription type qualifier: H→Ricovero, S→Suggerita, anything else or
                         // missing→Altro.
                         if (IndicazionePrescr != null && IndicazionePrescr.Equals("H"))
                         {
-                            thisRpciass.code.translation[1].qualifier[0].value.code = "H";
-                            thisRpciass.code.translation[1].qualifier[0].value.displayName = "Ricovero";
+                            cda.code.translation[1].qualifier[0].value.code = "H";
+                            cda.code.translation[1].qualifier[0].value.displayName = "Ricovero";
                         }
                         else
                         {
                             if (IndicazionePrescr != null && IndicazionePrescr.Equals("S"))
                             {
-                                thisRpciass.code.translation[1].qualifier[0].value.code = "S";
-                                thisRpciass.code.translation[1].qualifier[0].value.displayName = "Suggerita";
+                                cda.code.translation[1].qualifier[0].value.code = "S";
+                                cda.code.translation[1].qualifier[0].value.displayName = "Suggerita";
                             }
                             else
                             {
-                                thisRpciass.code.translation[1].qualifier[0].value.code = "A";
-                                thisRpciass.code.translation[1].qualifier[0].value.displayName = "Altro";
+                                cda.code.translation[1].qualifier[0].value.code = "A";
+                                cda.code.translation[1].qualifier[0].value.displayName = "Altro";
                             }
                         }
-                        thisRpciass.code.translation[1].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.46";
-                        thisRpciass.code.translation[1].qualifier[0].value.codeSystemName = "Tipologia di prescrizione";
-                        thisRpciass.code.translation[1].qualifier[0].value.codeSystemVersion = null;
+                        cda.code.translation[1].qualifier[0].value.codeSystem = "2.16.840.1.113883.2.9.6.1.46";
+                        cda.code.translation[1].qualifier[0].value.codeSystemName = "Tipologia di prescrizione";
+                        cda.code.translation[1].qualifier[0].value.codeSystemVersion = null;
                         // TipoRic is never null here because chkDefault gave it "IT". So this
                         // qualifier is normally present and carries the raw TipoRic.
                         if (TipoRic != null && !TipoRic.Equals(""))
                         {
-                            thisRpciass.code.translation[1].qualifier[1] = new CR();
-                            thisRpciass.code.translation[1].qualifier[1].value = new CD();
-                            thisRpciass.code.translation[1].qualifier[1].value.code = TipoRic;
-                            thisRpciass.code.translation[1].qualifier[1].value.displayName = null;
-                            thisRpciass.code.translation[1].qualifier[1].value.codeSystem = "2.16.840.1.113883.2.9.6.1.47";
-                            thisRpciass.code.translation[1].qualifier[1].value.codeSystemName = "Tipo ricetta";
-                            thisRpciass.code.translation[1].qualifier[1].value.codeSystemVersion = null;
+                            cda.code.translation[1].qualifier[1] = new CR();
+                            cda.code.translation[1].qualifier[1].value = new CD();
+                            cda.code.translation[1].qualifier[1].value.code = TipoRic;
+                            cda.code.translation[1].qualifier[1].value.displayName = null;
+                            cda.code.translation[1].qualifier[1].value.codeSystem = "2.16.840.1.113883.2.9.6.1.47";
+                            cda.code.translation[1].qualifier[1].value.codeSystemName = "Tipo ricetta";
+                            cda.code.translation[1].qualifier[1].value.codeSystemVersion = null;
                         }
-                        thisRpciass.confidentialityCode = new CE();
-                        thisRpciass.confidentialityCode.code = "N";
-                        thisRpciass.confidentialityCode.codeSystem = "2.16.840.1.113883.5.25";
-                        thisRpciass.confidentialityCode.codeSystemName = "Confidentiality";
+                        cda.confidentialityCode = new CE();
+                        cda.confidentialityCode.code = "N";
+                        cda.confidentialityCode.codeSystem = "2.16.840.1.113883.5.25";
+                        cda.confidentialityCode.codeSystemName = "Confidentiality";
 
                         // Greater protection turns confidentiality from N to V. No other value
                         // changes it.
                         if (maggiore_tutela != null && maggiore_tutela.Equals("1"))
                         {
-                            thisRpciass.confidentialityCode.code = "V";
+                            cda.confidentialityCode.code = "V";
                         }
-                        thisRpciass.languageCode = new CS();
-                        thisRpciass.languageCode.code = "ita-ITA";
-                        thisRpciass.setId = new II();
-                        thisRpciass.setId.root = "2.16.840.1.113883.2.9.2.4.3.20";
+                        cda.languageCode = new CS();
+                        cda.languageCode.code = "ita-ITA";
+                        cda.setId = new II();
+                        cda.setId.root = "2.16.840.1.113883.2.9.2.4.3.20";
                         // For synchronous (H) validation the set id is the IUP. Otherwise it is
                         // the authentication code returned by the check.
-                        thisRpciass.setId.extension = (validazione_sincrona) ? iup : check.codAutenticazione;
-                        thisRpciass.setId.assigningAuthorityName = "MEF";
-                        thisRpciass.versionNumber = new INT();
-                        thisRpciass.versionNumber.value = "1";
-                        thisRpciass.recordTarget = new POCD_MT000040RecordTarget[1];
+                        cda.setId.extension = (validazione_sincrona) ? iup : check.codAutenticazione;
+                        cda.setId.assigningAuthorityName = "MEF";
+                        cda.versionNumber = new INT();
+                        cda.versionNumber.value = "1";
+                        cda.recordTarget = new POCD_MT000040RecordTarget[1];
 
                         //paziente
-                        thisRpciass.recordTarget[0] = new POCD_MT000040RecordTarget();
-                        thisRpciass.recordTarget[0].typeCode = null;
-                        thisRpciass.recordTarget[0].contextControlCode = null;
-                        thisRpciass.recordTarget[0].patientRole = new POCD_MT000040PatientRole();
-                        thisRpciass.recordTarget[0].patientRole.classCode = null;
-                        thisRpciass.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
-                        thisRpciass.recordTarget[0].patientRole.patient.classCode = null;
-                        thisRpciass.recordTarget[0].patientRole.patient.determinerCode = null;
-                        thisRpciass.recordTarget[0].patientRole.id = new II[1];
-                        thisRpciass.recordTarget[0].patientRole.id[0] = new II();
+                        cda.recordTarget[0] = new POCD_MT000040RecordTarget();
+                        cda.recordTarget[0].typeCode = null;
+                        cda.recordTarget[0].contextControlCode = null;
+                        cda.recordTarget[0].patientRole = new POCD_MT000040PatientRole();
+                        cda.recordTarget[0].patientRole.classCode = null;
+                        cda.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
+                        cda.recordTarget[0].patientRole.patient.classCode = null;
+                        cda.recordTarget[0].patientRole.patient.determinerCode = null;
+                        cda.recordTarget[0].patientRole.id = new II[1];
+                        cda.recordTarget[0].patientRole.id[0] = new II();
 
                         // With OscuramDati=1 the address is flagged MSK. It still carries all four
                         // parts, each with empty text, so the structure stays present while the
                         // values are withheld.
                         if (oscuramDati != null && oscuramDati.Equals("1"))
                         {
-                            thisRpciass.recordTarget[0].patientRole.addr = new AD[1];
-                            thisRpciass.recordTarget[0].patientRole.addr[0] = new AD();
-                            thisRpciass.recordTarget[0].patientRole.addr[0].nullFlavor = "MSK";
+                            cda.recordTarget[0].patientRole.addr = new AD[1];
+                            cda.recordTarget[0].patientRole.addr[0] = new AD();
+                            cda.recordTarget[0].patientRole.addr[0].nullFlavor = "MSK";
 
                             //Inizio oscuramento dati
                             adxpcountry adxpcountryE = new adxpcountry();
@@ -492,15 +492,15 @@ namespace SelroRio
                             adxpstreetAddressLineE.Text[0] = "";
                             //Fine oscuramento dati
 
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[0] = adxpcountryE;
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[1] = adxpcityE;
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[2] = adxppostalCodeE;
-                            thisRpciass.recordTarget[0].patientRole.addr[0].Items[3] = adxpstreetAddressLineE;
+                            cda.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
+                            cda.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
+                            cda.recordTarget[0].patientRole.addr[0].Items[0] = adxpcountryE;
+                            cda.recordTarget[0].patientRole.addr[0].Items[1] = adxpcityE;
+                            cda.recordTarget[0].patientRole.addr[0].Items[2] = adxppostalCodeE;
+                            cda.recordTarget[0].patientRole.addr[0].Items[3] = adxpstreetAddressLineE;
                         }
                         else
                         {
@@ -562,9 +562,9 @@ namespace SelroRio
                             // The addr element is left out entirely when no part has a value.
                             if (cont_campi_addr > 0)
                             {
-                                thisRpciass.recordTarget[0].patientRole.addr = new AD[1];
-                                thisRpciass.recordTarget[0].patientRole.addr[0] = new AD();
-                                thisRpciass.recordTarget[0].patientRole.addr[0].Items = adxp_arrAdd;
+                                cda.recordTarget[0].patientRole.addr = new AD[1];
+                                cda.recordTarget[0].patientRole.addr[0] = new AD();
+                                cda.recordTarget[0].patientRole.addr[0].Items = adxp_arrAdd;
                             }
                         }
 
@@ -576,39 +576,39 @@ namespace SelroRio
                         // with a dot: "DE" and "123" give "DE.123".
                         if (Stato_Estero != null && !Stato_Estero.Equals("") && Num_Ident_Tess != null && !Num_Ident_Tess.Equals(""))
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.1";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = Stato_Estero + "." + Num_Ident_Tess;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
+                            cda.recordTarget[0].patientRole.id[0].extension = Stato_Estero + "." + Num_Ident_Tess;
                         }
                         else if (Stato_Estero != null && !Stato_Estero.Equals("") && Num_Ident_Pers != null && !Num_Ident_Pers.Equals(""))
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.3";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = Stato_Estero + "." + Num_Ident_Pers;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.3";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "SSN-MIN SALUTE-5001";
+                            cda.recordTarget[0].patientRole.id[0].extension = Stato_Estero + "." + Num_Ident_Pers;
                         }
                         else if (estratto_tscard != null && estratto_tscard.StartsWith("STP"))
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "Regione Puglia";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = estratto_tscard;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "Regione Puglia";
+                            cda.recordTarget[0].patientRole.id[0].extension = estratto_tscard;
                         }
                         else if (NumTessSasn != null && !NumTessSasn.Equals(""))
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.1.20";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = NumTessSasn;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.1.20";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
+                            cda.recordTarget[0].patientRole.id[0].extension = NumTessSasn;
                         }
                         else if (Codice_ass != null && !Codice_ass.Equals("") && int.TryParse(Codice_ass, out Int32 codiceass_num))
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = Codice_ass;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.2.160.4.1";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "ASL";
+                            cda.recordTarget[0].patientRole.id[0].extension = Codice_ass;
                         }
                         else
                         {
-                            thisRpciass.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
-                            thisRpciass.recordTarget[0].patientRole.id[0].assigningAuthorityName = "MEF";
-                            thisRpciass.recordTarget[0].patientRole.id[0].extension = estratto_tscard;
+                            cda.recordTarget[0].patientRole.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                            cda.recordTarget[0].patientRole.id[0].assigningAuthorityName = "MEF";
+                            cda.recordTarget[0].patientRole.id[0].extension = estratto_tscard;
                         }
 
 
@@ -618,10 +618,10 @@ namespace SelroRio
                         // defaults.
                         if (oscuramDati != null && oscuramDati.Equals("1"))
                         {
-                            thisRpciass.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
-                            thisRpciass.recordTarget[0].patientRole.patient.name = new PN[1];
-                            thisRpciass.recordTarget[0].patientRole.patient.name[0] = new PN();
-                            thisRpciass.recordTarget[0].patientRole.patient.name[0].nullFlavor = "MSK";
+                            cda.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
+                            cda.recordTarget[0].patientRole.patient.name = new PN[1];
+                            cda.recordTarget[0].patientRole.patient.name[0] = new PN();
+                            cda.recordTarget[0].patientRole.patient.name[0].nullFlavor = "MSK";
 
                             engiven engiven_Nome_Assistito_E = new engiven();
                             engiven_Nome_Assistito_E.Text = new string[1];
@@ -638,8 +638,8 @@ namespace SelroRio
                             enxp_Pat_E[1] = new ENXP();
                             enxp_Pat_E[1] = enfamily_Cognome_Assistito_E;
 
-                            thisRpciass.recordTarget[0].patientRole.patient.name[0].Items = enxp_Pat_E;
-                            thisRpciass.recordTarget[0].patientRole.patient.name[0].use = null;
+                            cda.recordTarget[0].patientRole.patient.name[0].Items = enxp_Pat_E;
+                            cda.recordTarget[0].patientRole.patient.name[0].use = null;
 
                         }
                         else
@@ -674,9 +674,9 @@ namespace SelroRio
                             // above, with no name, birth time or gender.
                             if (cont_campi_valorizzati_patient > 0)
                             {
-                                thisRpciass.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
-                                thisRpciass.recordTarget[0].patientRole.patient.name = new PN[1];
-                                thisRpciass.recordTarget[0].patientRole.patient.name[0] = new PN();
+                                cda.recordTarget[0].patientRole.patient = new POCD_MT000040Patient();
+                                cda.recordTarget[0].patientRole.patient.name = new PN[1];
+                                cda.recordTarget[0].patientRole.patient.name[0] = new PN();
 
                                 ENXP[] enxp_Pat = new ENXP[cont_campi_valorizzati_patient];
 
@@ -693,15 +693,15 @@ namespace SelroRio
                                     enxp_Pat[cont_campi_patient] = enfamily_Cognome_Assistito;
                                 }
 
-                                thisRpciass.recordTarget[0].patientRole.patient.name[0].Items = enxp_Pat;
-                                thisRpciass.recordTarget[0].patientRole.patient.name[0].use = null;
+                                cda.recordTarget[0].patientRole.patient.name[0].Items = enxp_Pat;
+                                cda.recordTarget[0].patientRole.patient.name[0].use = null;
 
 
                                 //Inizio data di nascita
                                 if (a.dataNascita != null && !a.dataNascita.Equals(""))
                                 {
-                                    thisRpciass.recordTarget[0].patientRole.patient.birthTime = new TS();
-                                    thisRpciass.recordTarget[0].patientRole.patient.birthTime.value = a.dataNascita;
+                                    cda.recordTarget[0].patientRole.patient.birthTime = new TS();
+                                    cda.recordTarget[0].patientRole.patient.birthTime.value = a.dataNascita;
                                 }
                                 //Fine data di nascita
 
@@ -710,10 +710,10 @@ namespace SelroRio
                                 {
                                     // Sex is sent as both code and display name, without
                                     // translation.
-                                    thisRpciass.recordTarget[0].patientRole.patient.administrativeGenderCode = new CE();
-                                    thisRpciass.recordTarget[0].patientRole.patient.administrativeGenderCode.code = a.sesso;
-                                    thisRpciass.recordTarget[0].patientRole.patient.administrativeGenderCode.codeSystem = "2.16.840.1.113883.5.1";
-                                    thisRpciass.recordTarget[0].patientRole.patient.administrativeGenderCode.displayName = a.sesso;
+                                    cda.recordTarget[0].patientRole.patient.administrativeGenderCode = new CE();
+                                    cda.recordTarget[0].patientRole.patient.administrativeGenderCode.code = a.sesso;
+                                    cda.recordTarget[0].patientRole.patient.administrativeGenderCode.codeSystem = "2.16.840.1.113883.5.1";
+                                    cda.recordTarget[0].patientRole.patient.administrativeGenderCode.displayName = a.sesso;
                                 }
                                 //Fine sesso
 
@@ -722,8 +722,8 @@ namespace SelroRio
                         }
 
                         //Medico Prescrittore
-                        thisRpciass.author = new POCD_MT000040Author[1];
-                        thisRpciass.author[0] = new POCD_MT000040Author();
+                        cda.author = new POCD_MT000040Author[1];
+                        cda.author[0] = new POCD_MT000040Author();
                         POCD_MT000040Person details_pres = new POCD_MT000040Person();
                         details_pres.classCode = null;
                         details_pres.determinerCode = null;
@@ -746,97 +746,97 @@ namespace SelroRio
                         enxm_pres[1] = enfamily_Cognome_Medico;
 
                         details_pres.name[0].Items = enxm_pres;
-                        thisRpciass.author[0].typeCode = null;
-                        thisRpciass.author[0].contextControlCode = null;
-                        thisRpciass.author[0].time = new TS();
-                        thisRpciass.author[0].time.value = dataRicezione_conv;
-                        thisRpciass.author[0].assignedAuthor = new POCD_MT000040AssignedAuthor();
-                        thisRpciass.author[0].assignedAuthor.classCode = null;
-                        thisRpciass.author[0].assignedAuthor.id = new II[2];
-                        thisRpciass.author[0].assignedAuthor.id[0] = new II();
-                        thisRpciass.author[0].assignedAuthor.id[1] = new II();
-                        thisRpciass.author[0].assignedAuthor.id[0].assigningAuthorityName = "MEF";
-                        thisRpciass.author[0].assignedAuthor.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
-                        thisRpciass.author[0].assignedAuthor.id[0].extension = _dO.codiceFiscale;
-                        thisRpciass.author[0].assignedAuthor.id[1].assigningAuthorityName = "REGIONE PUGLIA";
-                        thisRpciass.author[0].assignedAuthor.id[1].root = "2.16.840.1.113883.2.9.2.160.4.2";
-                        thisRpciass.author[0].assignedAuthor.id[1].extension = _dO.codStruttura;
-                        thisRpciass.author[0].assignedAuthor.Item = details_pres;
+                        cda.author[0].typeCode = null;
+                        cda.author[0].contextControlCode = null;
+                        cda.author[0].time = new TS();
+                        cda.author[0].time.value = dataRicezione_conv;
+                        cda.author[0].assignedAuthor = new POCD_MT000040AssignedAuthor();
+                        cda.author[0].assignedAuthor.classCode = null;
+                        cda.author[0].assignedAuthor.id = new II[2];
+                        cda.author[0].assignedAuthor.id[0] = new II();
+                        cda.author[0].assignedAuthor.id[1] = new II();
+                        cda.author[0].assignedAuthor.id[0].assigningAuthorityName = "MEF";
+                        cda.author[0].assignedAuthor.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                        cda.author[0].assignedAuthor.id[0].extension = _dO.codiceFiscale;
+                        cda.author[0].assignedAuthor.id[1].assigningAuthorityName = "REGIONE PUGLIA";
+                        cda.author[0].assignedAuthor.id[1].root = "2.16.840.1.113883.2.9.2.160.4.2";
+                        cda.author[0].assignedAuthor.id[1].extension = _dO.codStruttura;
+                        cda.author[0].assignedAuthor.Item = details_pres;
 
-                        thisRpciass.custodian = new POCD_MT000040Custodian();
-                        thisRpciass.custodian.typeCode = null;
-                        thisRpciass.custodian.assignedCustodian = new POCD_MT000040AssignedCustodian();
-                        thisRpciass.custodian.assignedCustodian.classCode = null;
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization = new POCD_MT000040CustodianOrganization();
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.classCode = null;
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.determinerCode = null;
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.id = new II[1];
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.id[0] = new II();
+                        cda.custodian = new POCD_MT000040Custodian();
+                        cda.custodian.typeCode = null;
+                        cda.custodian.assignedCustodian = new POCD_MT000040AssignedCustodian();
+                        cda.custodian.assignedCustodian.classCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization = new POCD_MT000040CustodianOrganization();
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.classCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.determinerCode = null;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id = new II[1];
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0] = new II();
                         // Custodian and guarantor ids use region plus CodASLAo. The residence ASL
                         // above uses AslAssistito.
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.id[0].extension = pres_regione + Cod_ASL_ASS;
-                        thisRpciass.custodian.assignedCustodian.representedCustodianOrganization.id[0].root = "2.16.840.1.113883.2.9.2.160.4.2";
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0].extension = pres_regione + Cod_ASL_ASS;
+                        cda.custodian.assignedCustodian.representedCustodianOrganization.id[0].root = "2.16.840.1.113883.2.9.2.160.4.2";
 
-                        thisRpciass.legalAuthenticator = new POCD_MT000040LegalAuthenticator();
-                        thisRpciass.legalAuthenticator.typeCode = null;
-                        thisRpciass.legalAuthenticator.contextControlCode = null;
-                        thisRpciass.legalAuthenticator.time = new TS();
-                        thisRpciass.legalAuthenticator.time.value = dataRicezione_conv;
-                        thisRpciass.legalAuthenticator.signatureCode = new CS();
-                        thisRpciass.legalAuthenticator.signatureCode.code = "S";
-                        thisRpciass.legalAuthenticator.assignedEntity = new POCD_MT000040AssignedEntity();
-                        thisRpciass.legalAuthenticator.assignedEntity.classCode = null;
-                        thisRpciass.legalAuthenticator.assignedEntity.id = new II[1];
-                        thisRpciass.legalAuthenticator.assignedEntity.id[0] = new II();
-                        thisRpciass.legalAuthenticator.assignedEntity.id[0].assigningAuthorityName = "MEF";
-                        thisRpciass.legalAuthenticator.assignedEntity.id[0].extension = _dO.codiceFiscale;
-                        thisRpciass.legalAuthenticator.assignedEntity.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
-                        thisRpciass.legalAuthenticator.assignedEntity.assignedPerson = details_pres;
+                        cda.legalAuthenticator = new POCD_MT000040LegalAuthenticator();
+                        cda.legalAuthenticator.typeCode = null;
+                        cda.legalAuthenticator.contextControlCode = null;
+                        cda.legalAuthenticator.time = new TS();
+                        cda.legalAuthenticator.time.value = dataRicezione_conv;
+                        cda.legalAuthenticator.signatureCode = new CS();
+                        cda.legalAuthenticator.signatureCode.code = "S";
+                        cda.legalAuthenticator.assignedEntity = new POCD_MT000040AssignedEntity();
+                        cda.legalAuthenticator.assignedEntity.classCode = null;
+                        cda.legalAuthenticator.assignedEntity.id = new II[1];
+                        cda.legalAuthenticator.assignedEntity.id[0] = new II();
+                        cda.legalAuthenticator.assignedEntity.id[0].assigningAuthorityName = "MEF";
+                        cda.legalAuthenticator.assignedEntity.id[0].extension = _dO.codiceFiscale;
+                        cda.legalAuthenticator.assignedEntity.id[0].root = "2.16.840.1.113883.2.9.4.3.2";
+                        cda.legalAuthenticator.assignedEntity.assignedPerson = details_pres;
                         //Medico Prescrittore
 
-                        thisRpciass.participant = new POCD_MT000040Participant1[1];
-                        thisRpciass.participant[0] = new POCD_MT000040Participant1();
-                        thisRpciass.participant[0].contextControlCode = null;
-                        thisRpciass.participant[0].typeCode = "IND";
-                        thisRpciass.participant[0].associatedEntity = new POCD_MT000040AssociatedEntity();
-                        thisRpciass.participant[0].associatedEntity.classCode = "GUAR";
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization = new POCD_MT000040Organization();
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.classCode = null;
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.determinerCode = null;
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id = new II[1];
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0] = new II();
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0].assigningAuthorityName = "SSN-MIN SALUTE-500001";
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0].displayable = true;
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0].displayableSpecified = true;
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0].root = "2.16.840.1.113883.2.9.4.1.1";
-                        thisRpciass.participant[0].associatedEntity.scopingOrganization.id[0].extension = pres_regione + Cod_ASL_ASS;
+                        cda.participant = new POCD_MT000040Participant1[1];
+                        cda.participant[0] = new POCD_MT000040Participant1();
+                        cda.participant[0].contextControlCode = null;
+                        cda.participant[0].typeCode = "IND";
+                        cda.participant[0].associatedEntity = new POCD_MT000040AssociatedEntity();
+                        cda.participant[0].associatedEntity.classCode = "GUAR";
+                        cda.participant[0].associatedEntity.scopingOrganization = new POCD_MT000040Organization();
+                        cda.participant[0].associatedEntity.scopingOrganization.classCode = null;
+                        cda.participant[0].associatedEntity.scopingOrganization.determinerCode = null;
+                        cda.participant[0].associatedEntity.scopingOrganization.id = new II[1];
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0] = new II();
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].assigningAuthorityName = "SSN-MIN SALUTE-500001";
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].displayable = true;
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].displayableSpecified = true;
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].root = "2.16.840.1.113883.2.9.4.1.1";
+                        cda.participant[0].associatedEntity.scopingOrganization.id[0].extension = pres_regione + Cod_ASL_ASS;
 
-                        thisRpciass.componentOf = new POCD_MT000040Component1();
-                        thisRpciass.componentOf.typeCode = ActRelationshipHasComponent.COMP;
+                        cda.componentOf = new POCD_MT000040Component1();
+                        cda.componentOf.typeCode = ActRelationshipHasComponent.COMP;
                         //Contesto clinico
-                        thisRpciass.componentOf.encompassingEncounter = new POCD_MT000040EncompassingEncounter();
-                        thisRpciass.componentOf.encompassingEncounter.classCode = null;
-                        thisRpciass.componentOf.encompassingEncounter.moodCode = null;
-                        thisRpciass.componentOf.encompassingEncounter.code = new CE();
+                        cda.componentOf.encompassingEncounter = new POCD_MT000040EncompassingEncounter();
+                        cda.componentOf.encompassingEncounter.classCode = null;
+                        cda.componentOf.encompassingEncounter.moodCode = null;
+                        cda.componentOf.encompassingEncounter.code = new CE();
                         // Visit type "A" is coded AMB. Any other value or none is HH.
                         if (TipoVisita != null && TipoVisita.Equals("A"))
                         {
-                            thisRpciass.componentOf.encompassingEncounter.code.code = "AMB";
+                            cda.componentOf.encompassingEncounter.code.code = "AMB";
                         }
                         else
                         {
-                            thisRpciass.componentOf.encompassingEncounter.code.code = "HH";
+                            cda.componentOf.encompassingEncounter.code.code = "HH";
                         }
-                        thisRpciass.componentOf.encompassingEncounter.code.codeSystem = "2.16.840.1.113883.5.4";
-                        thisRpciass.componentOf.encompassingEncounter.effectiveTime = new IVL_TS();
-                        thisRpciass.componentOf.encompassingEncounter.effectiveTime.value = dataRicezione_conv;
+                        cda.componentOf.encompassingEncounter.code.codeSystem = "2.16.840.1.113883.5.4";
+                        cda.componentOf.encompassingEncounter.effectiveTime = new IVL_TS();
+                        cda.componentOf.encompassingEncounter.effectiveTime.value = dataRicezione_conv;
 
                         //stroked body
-                        thisRpciass.component = new POCD_MT000040Component2();
+                        cda.component = new POCD_MT000040Component2();
                         // This body is a placeholder. Line 1090 replaces it with the body built
                         // below.
-                        thisRpciass.component.Item = new POCD_MT000040StructuredBody();
-                        ((POCD_MT000040StructuredBody)thisRpciass.component.Item).component = new POCD_MT000040Component3[3];
+                        cda.component.Item = new POCD_MT000040StructuredBody();
+                        ((POCD_MT000040StructuredBody)cda.component.Item).component = new POCD_MT000040Component3[3];
 
                         Int32 cont_sezioni = 0;
                         // The normal path has room for ESENZIONI, PRESCRIZIONI and PRIORITA;
@@ -1228,7 +1228,7 @@ namespace SelroRio
 
                         // This replaces the placeholder body, so only sections assigned above
                         // reach the document.
-                        thisRpciass.component.Item = POCD_MT000040StructuredBody_pres;
+                        cda.component.Item = POCD_MT000040StructuredBody_pres;
                     }
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(POCD_MT000040ClinicalDocument));
                     StringWriter stringWriter = new StringWriter();
@@ -1236,7 +1236,7 @@ namespace SelroRio
                     // characters from input are written without an exception.
                     XmlWriter writer = XmlWriter.Create(stringWriter,
                         new XmlWriterSettings { OmitXmlDeclaration = true, CheckCharacters = false });
-                    xmlSerializer.Serialize(writer, thisRpciass);
+                    xmlSerializer.Serialize(writer, cda);
 
                     XmlDocument xmlDocument = new XmlDocument();
                     // With no resolver, loading does not fetch any external DTD or entity.

@@ -750,9 +750,9 @@ namespace SelroRio
             // This is set on shared state before the call and persists for later calls on this
             // instance.
             _dO.codStruttura = CodiceSsaErogatore;
-            // This fixed value is sent to the service as the state argument. It cannot be changed
+            // This fixed operation type is sent to the service. It cannot be changed
             // from the input file.
-            string statoEssere = "4";
+            string TipoOperazione = "4";
             // ------------------------------------------------------------------------------------------------------
 
             // cancello il file se esisteva
@@ -763,7 +763,7 @@ namespace SelroRio
             try
             {
                 // chiamo il metodo
-                prescrizioneIdentificataResponse resp = myBindingService.getPrescrizioneIdentificata(getDatiOperatore(oggOperatore, CodiceSsaErogatore), getDatiApplicativo(oggAppl), CfAssistito, null, Nre, versione, statoEssere);
+                prescrizioneIdentificataResponse resp = myBindingService.getPrescrizioneIdentificata(getDatiOperatore(oggOperatore, CodiceSsaErogatore), getDatiApplicativo(oggAppl), CfAssistito, null, Nre, versione, TipoOperazione);
 
                 // CodiceRegioneErogatore and CodiceAslErogatore are read above, but the call does
                 // not use them.

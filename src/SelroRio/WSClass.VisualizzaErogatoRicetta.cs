@@ -68,11 +68,11 @@ namespace SelroRio
 
             // The behaviour is given the same endpoint address as the client above. If one is
             // changed, the other must change with it.
-            CustomEndpointBehavior rh = new CustomEndpointBehavior();
-            rh._endpoint_to = getEndPointAddress("cvp", _dO.Citta);
+            CustomEndpointBehavior ceb = new CustomEndpointBehavior();
+            ceb._endpoint_to = getEndPointAddress("cvp", _dO.Citta);
             // Here the serial number is passed as read, without removing spaces or upper-casing.
-            rh._certificate_sn = getX509ClientKey();
-            service.ChannelFactory.Endpoint.Behaviors.Add(rh);
+            ceb._certificate_sn = getX509ClientKey();
+            service.ChannelFactory.Endpoint.Behaviors.Add(ceb);
 
             SelroRio.CVPService.datiApplicativo datiApplicativo = new SelroRio.CVPService.datiApplicativo();
 
@@ -306,10 +306,10 @@ namespace SelroRio
                                         }
                                         break;
                                     case "GUAR":
-                                        II[] rootcued = participant.associatedEntity.scopingOrganization.id;
-                                        for (int i = 0; i < rootcued.Length; i++)
+                                        II[] idGarante = participant.associatedEntity.scopingOrganization.id;
+                                        for (int i = 0; i < idGarante.Length; i++)
                                         {
-                                            II root = rootcued[i];
+                                            II root = idGarante[i];
                                             switch (root.root)
                                             {
                                                 case "2.16.840.1.113883.2.9.4.1.1":
@@ -614,8 +614,8 @@ namespace SelroRio
                                     // yyyyMMddHHmmss form; anything else throws and is reported by
                                     // the outer catch. It is rewritten with dashes, a space and
                                     // colons in the same field order.
-                                    DateTime ddd = DateTime.ParseExact(cda.effectiveTime.value, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
-                                    String dataCompilazione = ddd.ToString("yyyy-MM-dd HH:mm:ss");
+                                    DateTime dataCompilazioneD = DateTime.ParseExact(cda.effectiveTime.value, "yyyyMMddHHmmss", CultureInfo.InvariantCulture);
+                                    String dataCompilazione = dataCompilazioneD.ToString("yyyy-MM-dd HH:mm:ss");
                                     iniFile.IniWriteValue(resultTypeMode.ToString(), "DataCompilazione", dataCompilazione);
 
                                     iniFile.IniWriteValue(resultTypeMode.ToString(), "TipoVisita", tipoVisita);
@@ -814,11 +814,11 @@ namespace SelroRio
                     }
 
                     //Cambio di stato
-                    SelroRio.CVPService.cambioStatoPrescrizioneResponse reportS = service.setCambioStatoPrescrizione(getDatiOperatore(operatore, codiceSsaErogatore), getDatiApplicativo(datiApplicativo),
+                    SelroRio.CVPService.cambioStatoPrescrizioneResponse cambioStato = service.setCambioStatoPrescrizione(getDatiOperatore(operatore, codiceSsaErogatore), getDatiApplicativo(datiApplicativo),
                         strutturaErogazione, codiceRegioneErogatore + codiceAslErogatore, tipoSaltoCassa, DateTime.Now.ToString("dd/MM/yyyy"), nre, cfAssistito, versione);
                     // The status change runs only when the read had no anomalies. Its own
                     // anomalies can still turn the overall result to false.
-                    result &= reportAnomalie(reportS.elencoAnomalie, iniFile, resultTypeMode);
+                    result &= reportAnomalie(cambioStato.elencoAnomalie, iniFile, resultTypeMode);
                 }
                 // This runs with false when either call reported anomalies. It is skipped only
                 // when an exception is thrown.

@@ -901,18 +901,18 @@ namespace SelroRio
 
             // The custom behavior gets the same address and raw client serial; the serial is
             // passed without the space and case normalisation used for SetCertificate.
-            CustomEndpointBehavior cc = new CustomEndpointBehavior();
-            cc._endpoint_to = getEndPointAddress("aaa", _dO.Citta);
-            cc._certificate_sn = getX509ClientKey();
-            c.ChannelFactory.Endpoint.Behaviors.Add(cc);
+            CustomEndpointBehavior ceb = new CustomEndpointBehavior();
+            ceb._endpoint_to = getEndPointAddress("aaa", _dO.Citta);
+            ceb._certificate_sn = getX509ClientKey();
+            c.ChannelFactory.Endpoint.Behaviors.Add(ceb);
 
-            SelroRio.CVPService.datiOperatore astrutt = new SelroRio.CVPService.datiOperatore();
+            SelroRio.CVPService.datiOperatore operatore = new SelroRio.CVPService.datiOperatore();
 
             try
             {
                 // Only the tax code from _dO is sent; the operator object is filled only to read
                 // that value back out.
-                ruoliStruttureOperatoreResponse risp = c.getRuoliStruttureOperatore(getDatiOperatore(astrutt).codiceFiscale);
+                ruoliStruttureOperatoreResponse risp = c.getRuoliStruttureOperatore(getDatiOperatore(operatore).codiceFiscale);
                 // Here chkanomalie means "at least one assignment came back". A null
                 // elencoIncarichi throws and ends up in reportBlocco.
                 bool chkanomalie = risp.elencoIncarichi.Count() > 0;
