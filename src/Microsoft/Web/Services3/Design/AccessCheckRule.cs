@@ -62,7 +62,7 @@ namespace Microsoft.Web.Services3.Design
         /// <param name="isAllowRule">
         /// True if this is an "allow" rule, false if this is a "deny" rule
         /// </param>
-        public AccessCheckRule(bool isAllowRule) : this(isAllowRule, (string)null) {}
+        public AccessCheckRule(bool isAllowRule) : this(isAllowRule, null) {}
 
         /// <summary>
         /// Constructs a new access check rule.
@@ -74,7 +74,7 @@ namespace Microsoft.Web.Services3.Design
         /// Specific user name to which this rule applies.
         /// </param>
         public AccessCheckRule(bool isAllowRule, string user)
-            : this(isAllowRule, user, (string)null) { }
+            : this(isAllowRule, user, null) { }
 
 
         /// <summary>

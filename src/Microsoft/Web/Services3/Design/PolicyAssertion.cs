@@ -142,7 +142,7 @@ namespace Microsoft.Web.Services3.Design
                         name ) );
 			}
 
-			Type extensionType = (Type)extensions[name];
+			Type extensionType = extensions[name];
 			// The registered type needs a public parameterless constructor;
 			// Activator.CreateInstance throws otherwise.
 			object extensionObject = Activator.CreateInstance(extensionType);

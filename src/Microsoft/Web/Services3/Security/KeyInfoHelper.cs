@@ -32,7 +32,7 @@ namespace Microsoft.Web.Services3.Security {
                 } else {
                     // Other clauses return XML owned by another document, so it must be imported
                     // (deep) before it can be appended here.
-                    ele = (XmlElement) clause.GetXml();
+                    ele = clause.GetXml();
                     keyInfoElement.AppendChild(document.ImportNode(ele, true));
                 }
             }
