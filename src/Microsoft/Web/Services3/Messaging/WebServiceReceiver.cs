@@ -210,12 +210,7 @@ namespace Microsoft.Web.Services3.Messaging
 				actionString = actionString.Substring(1, actionString.Length - 2);
 			}
 
-
-			object key;
-
-				key = HttpUtility.UrlDecode(actionString);
-			
-			return this.ServerType.GetMethod(key);
+			return this.ServerType.GetMethod(HttpUtility.UrlDecode(actionString));
 		}
 
 		private SoapServerType ServerType

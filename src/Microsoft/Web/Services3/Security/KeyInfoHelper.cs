@@ -63,7 +63,6 @@ namespace Microsoft.Web.Services3.Security {
                     if (tagName == "http://www.w3.org/2000/09/xmldsig# KeyValue") {
                         // <KeyValue>
                         //     <RSAKeyValue>
-                        XmlNodeList keyValueNodes = clause.ChildNodes;
                         for (int i = 0; i < clause.ChildNodes.Count; ++i) {
                             XmlElement tagelem = clause.ChildNodes[i] as XmlElement;
                             if (tagelem != null) {
