@@ -110,19 +110,9 @@ public class ClientMessageInspector : IClientMessageInspector
 
         binarytoken = CreateBinaryTokenNode(X509Id, certificate);
         
-        byte[] timestampBytes = System.Text.Encoding.UTF8.GetBytes(
-                    timestamp.ToString(System.Xml.Linq.SaveOptions.DisableFormatting));
         // The signature is built from its own copy of the timestamp. The timestamp element must
         // not change after this point, or the sent bytes will no longer match the digest.
         signature = CreateSignatureNode(TimestampId, timestamp, certificate, X509Id);
-        System.Xml.XmlDocument xtimestamp = new System.Xml.XmlDocument();
-        xtimestamp.LoadXml(timestamp.ToString());
-
-        System.Xml.XmlDocument xbinarytoken = new System.Xml.XmlDocument();
-        xbinarytoken.LoadXml(binarytoken.ToString());
-
-        System.Xml.XmlDocument xsignature = new System.Xml.XmlDocument();
-        xsignature.LoadXml(signature.OuterXml);
 
 
         request.Headers.Add(new WseHeader(timestamp, binarytoken, signature));
@@ -131,7 +121,7 @@ public class ClientMessageInspector : IClientMessageInspector
         if (DEBUG)
         {
             string message = request.ToString();
-            File.WriteAllText(Path.Combine(new string[] { @"D:\Temp.xml" }), message);
+            File.WriteAllText(@"D:\Temp.xml", message);
         }
 
         return null;
@@ -190,9 +180,6 @@ public class ClientMessageInspector : IClientMessageInspector
     static System.Xml.Linq.XElement CreateTimestampNode(string id, DateTime _createdDate, DateTime _expiresDate)
     {
         System.Xml.Linq.XNamespace TimestampNamespace = TimestampConstants.NamespaceUri;
-        DateTime currentDate, messageExpiresDate;
-        currentDate = DateTime.UtcNow;
-        messageExpiresDate = currentDate.AddMinutes(5);
         // These prefixes are declared on the Timestamp itself so that exclusive canonicalisation
         // can keep them through the inclusive prefix lists used in the signature.
         System.Xml.Linq.XElement query = new System.Xml.Linq.XElement(TimestampNamespace + TimestampConstants.Timestamp,

@@ -222,17 +222,12 @@ namespace SelroRio {
                     reportInfo(ini);
                     return;
                 }
-                // Compact 14-digit form, yyyyMMddHHmmss. It is also the fallback booking time for
-                // items with no booking date.
+                // Compact 14-digit form, yyyyMMddHHmmss. It supplies every timestamp in the document
+                // header, the author, the legal authenticator, the ticket entries and the supply
+                // entries, and it is also the fallback booking time for items with no booking date.
                 String TmpDataSpedizione1 = TmpDataSpedizione.ToString("yyyyMMddHHmmss");
-                // Three zero digits are appended to form the document id suffix. The document id
-                // is Nre + "E" + 14 digits + "000".
-                String TmpDataSpedizione2 = TmpDataSpedizione1 + "000";
-                String TmpIdDocumento = Nre + "E" + TmpDataSpedizione2;
-                // Trims the three zeros again, so this variable ends up holding the same 14 digits
-                // as the compact form. It supplies every timestamp in the document header, the
-                // author, the legal authenticator, the ticket entries and the supply entries.
-                TmpDataSpedizione2 = TmpDataSpedizione2.Substring(0, TmpDataSpedizione2.Length - 3);
+                // The document id is Nre + "E" + 14 digits + "000".
+                String TmpIdDocumento = Nre + "E" + TmpDataSpedizione1 + "000";
 
                 // Clears the previous output before anything else is written, so a reader never
                 // sees a mix of old and new results on the send path.
@@ -318,7 +313,7 @@ namespace SelroRio {
                         cda.effectiveTime = new TS();
                         // The effective time is the 14-digit shipping timestamp, with no zone
                         // offset.
-                        cda.effectiveTime.value = TmpDataSpedizione2;
+                        cda.effectiveTime.value = TmpDataSpedizione1;
 
                         cda.code = new CE();
                         cda.code.code = "34109-9";
@@ -680,7 +675,7 @@ namespace SelroRio {
                         cda.author[0].contextControlCode = null;
 
                         cda.author[0].time = new TS();
-                        cda.author[0].time.value = TmpDataSpedizione2;
+                        cda.author[0].time.value = TmpDataSpedizione1;
 
                         cda.author[0].assignedAuthor = new POCD_MT000040AssignedAuthor();
                         cda.author[0].assignedAuthor.classCode = null;
@@ -745,7 +740,7 @@ namespace SelroRio {
                         cda.legalAuthenticator.typeCode = null;
                         cda.legalAuthenticator.contextControlCode = null;
                         cda.legalAuthenticator.time = new TS();
-                        cda.legalAuthenticator.time.value = TmpDataSpedizione2;
+                        cda.legalAuthenticator.time.value = TmpDataSpedizione1;
                         cda.legalAuthenticator.signatureCode = new CS();
                         // Signature code S marks the document as signed. The actual signature is
                         // applied to the serialised file after it is built.
@@ -1253,8 +1248,8 @@ namespace SelroRio {
                                 //dataGenericaErogazione
                                 pm.effectiveTime = new SXCM_TS[1];
                                 pm.effectiveTime[0] = new SXCM_TS();
-                                // Each supply carries the trimmed 14-digit shipping timestamp.
-                                pm.effectiveTime[0].value = TmpDataSpedizione2;
+                                // Each supply carries the 14-digit shipping timestamp.
+                                pm.effectiveTime[0].value = TmpDataSpedizione1;
                                 //fine dataGEnericaErogazione
                                 pm.quantity = new PQ();
                                 pm.quantity.unit = "1";
@@ -1516,7 +1511,7 @@ namespace SelroRio {
                                 pf.code.translation[0].qualifier[0].value.codeSystemName = "Tipologie importi";
                                 pf.code.translation[0].qualifier[0].value.displayName = "Importo relativo al ticket";
                                 pf.effectiveTime = new TS();
-                                pf.effectiveTime.value = TmpDataSpedizione2;
+                                pf.effectiveTime.value = TmpDataSpedizione1;
                                 pf.amt = new MO();
                                 pf.amt.currency = "EUR";
                                 // Code "2.1" carries the fixed quota and the other code carries
@@ -1617,8 +1612,8 @@ namespace SelroRio {
                                                                                                     versione,
                                                                                                     (String.IsNullOrEmpty(idTicket) ? null : idTicket),
                                                                                                     (isDiff ? prDiff : null),
-                                                                                                    (String.IsNullOrEmpty(Oscurato) || (!Oscurato.Equals("1")) ? (0) : (1)) != 0,
-                                                                                                    (String.IsNullOrEmpty(SalvaNelFascicolo) || (!SalvaNelFascicolo.Equals("1")) ? (0) : (1)) != 0);
+                                                                                                    !String.IsNullOrEmpty(Oscurato) && Oscurato.Equals("1"),
+                                                                                                    !String.IsNullOrEmpty(SalvaNelFascicolo) && SalvaNelFascicolo.Equals("1"));
                     // The temporary files are kept only when debug is set to 1. A failure to
                     // delete them is ignored and does not affect the outcome.
                     if (AbilitaDebugTemp != 1)

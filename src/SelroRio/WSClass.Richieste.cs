@@ -671,7 +671,7 @@ namespace SelroRio
                     }
                     // The full path is written so the caller can find the archive. It is written
                     // only after the archive has been saved.
-                    FileIniOutput.IniWriteValue("8", "FileCSV", System.IO.Path.Combine(INIBasePath ?? "", "FileCsv.zip").ToString());
+                    FileIniOutput.IniWriteValue("8", "FileCSV", System.IO.Path.Combine(INIBasePath ?? "", "FileCsv.zip"));
                 }
 
                 // If fileCSV is null or not valid Base64, the decode throws before this line, and

@@ -765,7 +765,7 @@ namespace SelroRio
 
                         // Each entry of prestazioni is written to one DETTAGLIO section, numbered
                         // by its index starting from 0.
-                        for (int j1 = 0; j1 < Int32.Parse(response.prescrizione.datiSpec.prestazioni.Count().ToString()); j1++)
+                        for (int j1 = 0; j1 < response.prescrizione.datiSpec.prestazioni.Count(); j1++)
                         {
                             iniFile.IniWriteValue("DETTAGLIO" + j1.ToString(), "StatoPresc", response.prescrizione.datiSpec.prestazioni[j1].statoPresc);
                             // When codice is null, the dispensed product's code, description and

@@ -417,7 +417,7 @@ namespace SelroRio
                         {
                             foreach (string Item in personNamePN.Items[i].Text)
                             {
-                                nome = nome + (nome.Equals("") ? "" : " ") + Item.ToString();
+                                nome = nome + (nome.Equals("") ? "" : " ") + Item;
                             }
                         }
                     }
@@ -427,7 +427,7 @@ namespace SelroRio
                         {
                             foreach (string Item in personNamePN.Items[i].Text)
                             {
-                                familygiven = familygiven + (familygiven.Equals("") ? "" : " ") + Item.ToString();
+                                familygiven = familygiven + (familygiven.Equals("") ? "" : " ") + Item;
                             }
                         }
                     }
@@ -519,28 +519,28 @@ namespace SelroRio
                                     if (adressitem != null && adressitem.Text != null)
                                         foreach (string Item in adressitem.Text)
                                         {
-                                            indirizzo_comune = indirizzo_comune + Item.ToString();
+                                            indirizzo_comune = indirizzo_comune + Item;
                                         }
                                     break;
                                 case "adxppostalCode":
                                     if (adressitem != null && adressitem.Text != null)
                                         foreach (string Item in adressitem.Text)
                                         {
-                                            indirizzo_cap = indirizzo_cap + Item.ToString();
+                                            indirizzo_cap = indirizzo_cap + Item;
                                         }
                                     break;
                                 case "adxpstreetAddressLine":
                                     if (adressitem != null && adressitem.Text != null)
                                         foreach (string Item in adressitem.Text)
                                         {
-                                            indirizzo_via = indirizzo_via + Item.ToString();
+                                            indirizzo_via = indirizzo_via + Item;
                                         }
                                     break;
                                 case "adxpcounty":
                                     if (adressitem != null && adressitem.Text != null)
                                         foreach (string Item in adressitem.Text)
                                         {
-                                            indirizzo_provincia = indirizzo_provincia + Item.ToString();
+                                            indirizzo_provincia = indirizzo_provincia + Item;
                                         }
                                     break;
                             }
@@ -833,9 +833,9 @@ namespace SelroRio
             // already written; callers then call reportInfo again.
             outini.deleteFile();
             outini.IniWriteValue("BLOCCO", "Messaggio"
-                , e.InnerException == null ? e.Message.ToString().Replace("\r\n", " ").Replace("\n", " ") : e.InnerException.Message.ToString().Replace("\r\n", " ").Replace("\n", " "));
+                , e.InnerException == null ? e.Message.Replace("\r\n", " ").Replace("\n", " ") : e.InnerException.Message.Replace("\r\n", " ").Replace("\n", " "));
 
-            Console.WriteLine(@"Errore: " + (e.InnerException == null ? e.Message.ToString() : e.InnerException.Message.ToString()));
+            Console.WriteLine(@"Errore: " + (e.InnerException == null ? e.Message : e.InnerException.Message));
         }
         #endregion
 
