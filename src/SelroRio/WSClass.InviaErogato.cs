@@ -458,12 +458,6 @@ namespace SelroRio {
                             ca.Text[0] = "";
 
                             cda.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
-                            cda.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
-                            // These assignments replace the placeholder objects created just
-                            // above. Only the typed address parts end up in the array.
                             cda.recordTarget[0].patientRole.addr[0].Items[0] = ct;
                             cda.recordTarget[0].patientRole.addr[0].Items[1] = cy;
                             cda.recordTarget[0].patientRole.addr[0].Items[2] = cd;
@@ -498,9 +492,7 @@ namespace SelroRio {
                                 ef.Text = new String[1];
                                 ef.Text[0] = "";
                                 ENXP[] es = new ENXP[2];
-                                es[0] = new ENXP();
                                 es[0] = en;
-                                es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
                                 cda.recordTarget[0].patientRole.patient = pt;
@@ -524,9 +516,7 @@ namespace SelroRio {
                                 ef.Text = new String[1];
                                 ef.Text[0] = "";
                                 ENXP[] es = new ENXP[2];
-                                es[0] = new ENXP();
                                 es[0] = en;
-                                es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
                                 cda.recordTarget[0].patientRole.patient = pt;
@@ -559,9 +549,7 @@ namespace SelroRio {
                                     ef.Text = new String[1];
                                     ef.Text[0] = "";
                                     ENXP[] es = new ENXP[2];
-                                    es[0] = new ENXP();
                                     es[0] = en;
-                                    es[1] = new ENXP();
                                     es[1] = ef;
                                     pt.name[0].Items = es;
                                 }
@@ -574,9 +562,7 @@ namespace SelroRio {
                                     ef.Text = new String[1];
                                     ef.Text[0] = Cognome;
                                     ENXP[] es = new ENXP[2];
-                                    es[0] = new ENXP();
                                     es[0] = en;
-                                    es[1] = new ENXP();
                                     es[1] = ef;
                                     pt.name[0].Items = es;
                                 }
@@ -605,9 +591,7 @@ namespace SelroRio {
                                 ef.Text = new String[1];
                                 ef.Text[0] = "";
                                 ENXP[] es = new ENXP[2];
-                                es[0] = new ENXP();
                                 es[0] = en;
-                                es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
                                 cda.recordTarget[0].patientRole.patient = pt;
@@ -631,9 +615,7 @@ namespace SelroRio {
                                 ef.Text = new String[1];
                                 ef.Text[0] = "";
                                 ENXP[] es = new ENXP[2];
-                                es[0] = new ENXP();
                                 es[0] = en;
-                                es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
                                 cda.recordTarget[0].patientRole.patient = pt;
@@ -658,9 +640,7 @@ namespace SelroRio {
                                 ef.Text = new String[1];
                                 ef.Text[0] = "";
                                 ENXP[] es = new ENXP[2];
-                                es[0] = new ENXP();
                                 es[0] = en;
-                                es[1] = new ENXP();
                                 es[1] = ef;
                                 pt.name[0].Items = es;
                                 cda.recordTarget[0].patientRole.patient = pt;
@@ -708,9 +688,7 @@ namespace SelroRio {
                         enf.Text = new String[1];
                         enf.Text[0] = _dO.CognomeOperatore;
                         ENXP[] enx = new ENXP[2];
-                        enx[0] = new ENXP();
                         enx[0] = eng;
-                        enx[1] = new ENXP();
                         enx[1] = enf;
                         ps.name[0].Items = enx;
                         cda.author[0].assignedAuthor.Item = ps;
@@ -883,7 +861,6 @@ namespace SelroRio {
                         sezionePrestazioni.section.text.mediaType = null;
                         sezionePrestazioni.section.text.Items = new StrucDocList[1];
                         StrucDocList s = new StrucDocList();
-                        s = new StrucDocList();
                         s.ID = "EROG";
                         s.caption = new StrucDocCaption();
                         s.caption.Text = new string[1];
@@ -1057,7 +1034,6 @@ namespace SelroRio {
                                 MO m = new MO();
                                 m.value = Prezzo[i];
                                 po1.value = new ANY[1];
-                                po1.value[0] = new MO();
                                 po1.value[0] = m;
                                 pp.Item = po1;
 
@@ -1075,11 +1051,9 @@ namespace SelroRio {
                                 MO m1 = new MO();
                                 m1.value = PrezzoRimborso[i];
                                 po2.value = new ANY[1];
-                                po2.value[0] = new MO();
                                 po2.value[0] = m1;
                                 pp1.Item = po2;
                                 po1.entryRelationship = new POCD_MT000040EntryRelationship[1];
-                                po1.entryRelationship[0] = new POCD_MT000040EntryRelationship();
                                 po1.entryRelationship[0] = pp1;
                                 pm.entryRelationship[v] = pp;
                                 v++;
@@ -1162,7 +1136,6 @@ namespace SelroRio {
                                     pm.entryRelationship[v] = per3;
                                 }
                                 entryPrestazioni[i] = new POCD_MT000040Entry();
-                                entryPrestazioni[i].Item = new POCD_MT000040Observation();
                                 entryPrestazioni[i].Item = pm;
                             }
                             // The deferred prescription details are sent only in isDiff mode.
@@ -1406,10 +1379,8 @@ namespace SelroRio {
                                     p5.value = new MO[1];
                                     MO m = new MO();
                                     m.value = TmpValore;
-                                    p5.value[0] = new MO();
                                     p5.value[0] = m;
                                     p4.Item = p5;
-                                    entryRelationships[j] = new POCD_MT000040EntryRelationship();
                                     entryRelationships[j] = p4;
                                     j++;
                                 }
@@ -1420,7 +1391,6 @@ namespace SelroRio {
                                 POCD_MT000040EntryRelationship[] entryRelationships1 = new POCD_MT000040EntryRelationship[j - 1];
                                 for (int cont1 = 0; cont1 < j - 1; cont1++)
                                 {
-                                    entryRelationships1[cont1] = new POCD_MT000040EntryRelationship();
                                     entryRelationships1[cont1] = entryRelationships[cont1 + 1];
                                 }
                                 ((POCD_MT000040Observation)entryRelationships[0].Item).entryRelationship = entryRelationships1;
@@ -1447,7 +1417,6 @@ namespace SelroRio {
 
                                 pm.entryRelationship[z] = entryRelationships[0];
                                 entryPrestazioni[i] = new POCD_MT000040Entry();
-                                entryPrestazioni[i].Item = new POCD_MT000040Supply();
                                 entryPrestazioni[i].Item = pm;
                             }
 
@@ -1544,7 +1513,6 @@ namespace SelroRio {
                                 sezioneReddito.section.code.codeSystemVersion = "2.19";
                                 sezioneReddito.section.code.displayName = "Annotation Comment";
                                 sezioneReddito.section.title = new ST();
-                                sezioneReddito.section.text = new StrucDocText();
                                 StrucDocText sd = new StrucDocText();
                                 sd.Items = new StrucDocContent[1];
                                 sd.Items[0] = new StrucDocContent();
@@ -1562,7 +1530,6 @@ namespace SelroRio {
                                 pt1.code.codeSystem = "2.16.840.1.113883.2.9.5.1.4";
                                 pt1.code.codeSystemName = "Estensione Vocabolario ActCode";
                                 pt1.code.displayName = "Reddito";
-                                pt1.text = new ED();
                                 ED pt2 = new ED();
                                 pt2.Text = new String[1];
                                 // The reference is embedded as text. It becomes a real element

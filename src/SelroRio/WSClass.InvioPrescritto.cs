@@ -493,10 +493,6 @@ namespace SelroRio
                             //Fine oscuramento dati
 
                             cda.recordTarget[0].patientRole.addr[0].Items = new ADXP[4];
-                            cda.recordTarget[0].patientRole.addr[0].Items[0] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[1] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[2] = new ADXP();
-                            cda.recordTarget[0].patientRole.addr[0].Items[3] = new ADXP();
                             cda.recordTarget[0].patientRole.addr[0].Items[0] = adxpcountryE;
                             cda.recordTarget[0].patientRole.addr[0].Items[1] = adxpcityE;
                             cda.recordTarget[0].patientRole.addr[0].Items[2] = adxppostalCodeE;
@@ -524,7 +520,6 @@ namespace SelroRio
                                 adxpcounty addrStatoResidenza = new adxpcounty();
                                 addrStatoResidenza.Text = new string[1];
                                 addrStatoResidenza.Text[0] = prov;
-                                adxp_arrAdd[cont_campi_addr] = new ADXP();
                                 adxp_arrAdd[cont_campi_addr] = addrStatoResidenza;
                                 cont_campi_addr++;
                             }
@@ -534,7 +529,6 @@ namespace SelroRio
                                 adxpcity addrComuneResidenza = new adxpcity();
                                 addrComuneResidenza.Text = new string[1];
                                 addrComuneResidenza.Text[0] = a.nomeComuneResidenza;
-                                adxp_arrAdd[cont_campi_addr] = new ADXP();
                                 adxp_arrAdd[cont_campi_addr] = addrComuneResidenza;
                                 cont_campi_addr++;
                             }
@@ -544,7 +538,6 @@ namespace SelroRio
                                 adxppostalCode addrCapResidenza = new adxppostalCode();
                                 addrCapResidenza.Text = new string[1];
                                 addrCapResidenza.Text[0] = cap;
-                                adxp_arrAdd[cont_campi_addr] = new ADXP();
                                 adxp_arrAdd[cont_campi_addr] = addrCapResidenza;
                                 cont_campi_addr++;
                             }
@@ -554,7 +547,6 @@ namespace SelroRio
                                 adxpstreetAddressLine addrIndirizzoResidenza = new adxpstreetAddressLine();
                                 addrIndirizzoResidenza.Text = new string[1];
                                 addrIndirizzoResidenza.Text[0] = a.indirizzoResidenza;
-                                adxp_arrAdd[cont_campi_addr] = new ADXP();
                                 adxp_arrAdd[cont_campi_addr] = addrIndirizzoResidenza;
                                 cont_campi_addr++;
                             }
@@ -633,9 +625,7 @@ namespace SelroRio
 
                             ENXP[] enxp_Pat_E = new ENXP[2];
 
-                            enxp_Pat_E[0] = new ENXP();
                             enxp_Pat_E[0] = engiven_Nome_Assistito_E;
-                            enxp_Pat_E[1] = new ENXP();
                             enxp_Pat_E[1] = enfamily_Cognome_Assistito_E;
 
                             cda.recordTarget[0].patientRole.patient.name[0].Items = enxp_Pat_E;
@@ -683,13 +673,11 @@ namespace SelroRio
                                 // Given name always comes before family name when both exist.
                                 if (a.nome != null && !a.nome.Equals(""))
                                 {
-                                    enxp_Pat[cont_campi_patient] = new ENXP();
                                     enxp_Pat[cont_campi_patient] = engiven_Nome_Assistito;
                                     cont_campi_patient++;
                                 }
                                 if (a.cognome != null && !a.cognome.Equals(""))
                                 {
-                                    enxp_Pat[cont_campi_patient] = new ENXP();
                                     enxp_Pat[cont_campi_patient] = enfamily_Cognome_Assistito;
                                 }
 
@@ -740,9 +728,7 @@ namespace SelroRio
 
                         ENXP[] enxm_pres = new ENXP[2];
 
-                        enxm_pres[0] = new ENXP();
                         enxm_pres[0] = engiven_Nome_Medico;
-                        enxm_pres[1] = new ENXP();
                         enxm_pres[1] = enfamily_Cognome_Medico;
 
                         details_pres.name[0].Items = enxm_pres;
@@ -833,10 +819,6 @@ namespace SelroRio
 
                         //stroked body
                         cda.component = new POCD_MT000040Component2();
-                        // This body is a placeholder. Line 1090 replaces it with the body built
-                        // below.
-                        cda.component.Item = new POCD_MT000040StructuredBody();
-                        ((POCD_MT000040StructuredBody)cda.component.Item).component = new POCD_MT000040Component3[3];
 
                         Int32 cont_sezioni = 0;
                         // The normal path has room for ESENZIONI, PRESCRIZIONI and PRIORITA;
@@ -948,8 +930,6 @@ namespace SelroRio
                             strucDocListRqo.item = strucDocItem_arrRqo;
                             strucDocListDiag.item = strucDocItem_arrDiag;
 
-                            POCD_MT000040Component3_sp.section.text.Items[0] = new StrucDocList();
-                            POCD_MT000040Component3_sp.section.text.Items[1] = new StrucDocList();
                             POCD_MT000040Component3_sp.section.text.Items[0] = strucDocListRqo;
                             POCD_MT000040Component3_sp.section.text.Items[1] = strucDocListDiag;
                             // One entry per prestazione, in the same order as CodProdPrest.
@@ -1144,8 +1124,6 @@ namespace SelroRio
                             strucDocListRqo.item = strucDocItem_arrRqo;
                             strucDocListDiag.item = strucDocItem_arrDiag;
 
-                            POCD_MT000040Component3_ric.section.text.Items[0] = new StrucDocList();
-                            POCD_MT000040Component3_ric.section.text.Items[1] = new StrucDocList();
                             POCD_MT000040Component3_ric.section.text.Items[0] = strucDocListRqo;
                             POCD_MT000040Component3_ric.section.text.Items[1] = strucDocListDiag;
                             POCD_MT000040Component3_ric.section.entry = new POCD_MT000040Entry[num_prest];
@@ -1226,8 +1204,7 @@ namespace SelroRio
 
                         }
 
-                        // This replaces the placeholder body, so only sections assigned above
-                        // reach the document.
+                        // Only the sections assigned above reach the document.
                         cda.component.Item = POCD_MT000040StructuredBody_pres;
                     }
                     XmlSerializer xmlSerializer = new XmlSerializer(typeof(POCD_MT000040ClinicalDocument));
