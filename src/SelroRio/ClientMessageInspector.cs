@@ -252,7 +252,7 @@ public class ClientMessageInspector : IClientMessageInspector
         // This must equal the X509Id given to the BinarySecurityToken so the receiver can find the
         // signing certificate.
         wsseSecurityTokenReference.Reference = CertificateGuidString;
-        // ReferenzValueType
+        // ValueType
         wsseSecurityTokenReference.ValueType = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-x509-token-profile-1.0#X509v3";
 
         // KeyInfoNode
@@ -280,7 +280,7 @@ public class ClientMessageInspector : IClientMessageInspector
     /// characters with len 76 give lines of 76, 76 and 48. A string of exactly len characters is
     /// returned unchanged. A len of zero throws on division.
     /// </summary>
-    public static string chunk_split(string str, int len)//an equivalent of PHP's chunk_sgtr()
+    public static string chunk_split(string str, int len)//an equivalent of PHP's chunk_split()
     {
         List<string> pieces = new List<string>();
         int fullLines = str.Length / len;//how many full lines

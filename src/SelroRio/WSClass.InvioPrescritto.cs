@@ -817,7 +817,7 @@ namespace SelroRio
                         cda.componentOf.encompassingEncounter.effectiveTime = new IVL_TS();
                         cda.componentOf.encompassingEncounter.effectiveTime.value = dataRicezione_conv;
 
-                        //stroked body
+                        //structured body
                         cda.component = new POCD_MT000040Component2();
 
                         Int32 cont_sezioni = 0;

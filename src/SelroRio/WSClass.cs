@@ -821,7 +821,7 @@ namespace SelroRio
         }
         #endregion
 
-        #region method private report locco
+        #region method private report blocco
         public static void reportBlocco(INI.IniFile outini, Exception e)
         {
             if (outini == null)
