@@ -734,7 +734,7 @@ namespace SelroRio
                         break;
                     case 4:
                     case 6:
-                    case 12:
+                    case (int)SoapOperation.annullaPrescrizione:
                         _keyCodEsito = "CodEsitoAnnullamento";
                         break;
                     case 7:
@@ -777,7 +777,7 @@ namespace SelroRio
                         break;
                     case 4:
                     case 6:
-                    case 12:
+                    case (int)SoapOperation.annullaPrescrizione:
                         _keyCodEsito = "CodEsitoAnnullamento";
                         break;
                     case 7:
